@@ -1,0 +1,6 @@
+namespace Shared.Models;
+public class StatusInfoModel
+{
+    public bool CommunicationEstablished { get; set; }
+    public bool CommunicationAlive { get; set; }
+}

@@ -1,0 +1,16 @@
+using Shared.Enums;
+using BusinessLogicLayer.Models;
+
+
+namespace BusinessLogicLayer.Factory
+{
+    public interface INCPFactory
+    {
+        INCP ncp { get; set; }
+
+        INCP GetNCPInstance();
+        NCPTYPE GetNCPTYPE();
+        
+        void SetNCP(NCPTYPE newNCPType);
+    }
+}

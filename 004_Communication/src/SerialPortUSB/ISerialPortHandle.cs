@@ -1,0 +1,11 @@
+using System;
+using System.IO.Ports;
+
+namespace SerialPortUSB
+{
+    public interface ISerialPortHandle : IDisposable
+    {
+        SerialPort Port { get; }
+        bool IsOpen { get; }
+    }
+}
