@@ -89,7 +89,7 @@ public class BackendTeltanorEECendpoints : IBackendTeltanorEECendpoints
             case ProtocolType.BISS:
                 resolution = GetNcpFactory().GetNCPInstance().GetBissResolution();
                 break;
-            case ProtocolType.AquadB:
+            case ProtocolType.AqB:
                 resolution = GetNcpFactory().GetNCPInstance().GetAqbResolution();
                 break;
         }

@@ -19,7 +19,7 @@ namespace BusinessLogicLayer
             return 134.3;
         }
 
-        public bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Angular)
+        public bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Degree)
         {
             int cnts = lastCount;
             position = cnts.ConvertCountsToPosition(resolution, positionUnit);
@@ -165,6 +165,53 @@ namespace BusinessLogicLayer
         public bool GetAbsolutePosition(out int absolutePosition)
         {
             absolutePosition = 71116;
+            return true;
+        }
+
+        public bool GetAbsolutePosition(out float absolutePosition)
+        {
+            bool result = GetAbsolutePosition(out int counts);
+            absolutePosition = (float)counts.ConvertCountsToPosition(encoderResolution, PositionUnit.Degree);
+            return result;
+        }
+
+        public int GetFineSineOffset()
+        {
+            return 0;
+        }
+
+        public int GetFineCosineOffset()
+        {
+            return 0;
+        }
+
+        public int GetCoarseSineOffset()
+        {
+            return 0;
+        }
+
+        public int GetCoarseCosineOffset()
+        {
+            return 0;
+        }
+
+        public bool SetFineSineOffset(int offset)
+        {
+            return true;
+        }
+
+        public bool SetFineCosineOffset(int offset)
+        {
+            return true;
+        }
+
+        public bool SetCoarseSineOffset(int offset)
+        {
+            return true;
+        }
+
+        public bool SetCoarseCosineOffset(int offset)
+        {
             return true;
         }
 

@@ -1,4 +1,3 @@
-using BusinessLogicLayer.Models;
 using Shared.Dtos;
 using Shared.Models;
 using Shared.Enums;
@@ -125,7 +124,7 @@ public interface INCP
     /// <param name="counts">counts position from NCP</param>
     /// <param name="resolution">Total bits resolution</param>
     /// <param name="positionUnit">Unit of position: Degrees=0, Meters=1, Millimeters=2</param>
-    bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Degrees);
+    bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Degree);
 
     /// <summary>
     /// gets the sin and cos values from NCP

@@ -1,6 +1,4 @@
-using Communication.CommunicationsModels;
 using Shared.Enums;
-using System.Reflection.PortableExecutable;
 using static BusinessLogicLayer.QuadroNcpCommand;
 
 namespace BusinessLogicLayer
@@ -12,6 +10,7 @@ namespace BusinessLogicLayer
         [Flags]
         public enum ErrorBits : uint
         {
+            None = 0,
             EncoderSignals = 0x00000001,
             Memory = 0x00000002,
             Register = 0x00000004,

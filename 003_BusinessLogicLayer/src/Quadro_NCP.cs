@@ -127,7 +127,7 @@ namespace BusinessLogicLayer
 
         public ProtocolType GetProtocol()
         {
-            return ProtocolType.Ssi;
+            return ProtocolType.SSI;
         }
 
         public bool SetProtocol(int protocolType)
@@ -294,9 +294,10 @@ namespace BusinessLogicLayer
 
         public bool GetSinCos(out int sin, out int cos)
         {
-            sin = 0;
-            cos = 0;
-            return true;
+            bool result = GetSinCos(out short sinValue, out short cosValue);
+            sin = sinValue;
+            cos = cosValue;
+            return result;
         }
 
         public int BytesToRead()
@@ -430,7 +431,7 @@ namespace BusinessLogicLayer
             if (response.Length != expectedLen ||
                 response[0] != 0xB0 ||
                 response[1] != 0x0D ||
-                CalcXorChecksum(response[..^1]) != response[^1])
+                !VerifyChecksum(response))
             {
                 return false;
             }
@@ -1162,6 +1163,49 @@ namespace BusinessLogicLayer
         public int GetCoarseCosineOffset() 
         {
             return ReadParameter(1)??0;
+        }
+
+        public int GetCoarseSineOffset()
+        {
+            return ReadParameter((byte)ParameterId.CoarseSinOffset) ?? 0;
+        }
+
+        public int GetFineSineOffset()
+        {
+            return ReadParameter((byte)ParameterId.FineSinOffset) ?? 0;
+        }
+
+        public int GetFineCosineOffset()
+        {
+            return ReadParameter((byte)ParameterId.FineCosOffset) ?? 0;
+        }
+
+        public bool SetCoarseSineOffset(int offset)
+        {
+            return WriteParameter((byte)ParameterId.CoarseSinOffset, offset);
+        }
+
+        public bool SetCoarseCosineOffset(int offset)
+        {
+            return WriteParameter((byte)ParameterId.CoarseCosOffset, offset);
+        }
+
+        public bool SetFineSineOffset(int offset)
+        {
+            return WriteParameter((byte)ParameterId.FineSinOffset, offset);
+        }
+
+        public bool SetFineCosineOffset(int offset)
+        {
+            return WriteParameter((byte)ParameterId.FineCosOffset, offset);
+        }
+
+        /// <summary>The absolute position in degrees, as TELTANOR_NCP gives it.</summary>
+        public bool GetAbsolutePosition(out float absolutePosition)
+        {
+            bool result = GetAbsolutePosition(out int counts);
+            absolutePosition = (float)ConvertCountsToPosition(counts, encoderResolution, PositionUnit.Degree);
+            return result;
         }
     }
 }

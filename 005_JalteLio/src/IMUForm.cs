@@ -1224,7 +1224,7 @@ public class IMUForm : Form
             {
                 // Reuse keeps the current length, including any growth from an earlier run, and
                 // resets old samples to their defaults.
-                Array.Clear(this.bufferForAccumulatedImuData);
+                Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
             }
             this.totalNumberOfAccumulatedImuPackets = 0;
             // -1 makes the next AddNewImuDataToZedGraph start drawing from sample 0.
@@ -2018,7 +2018,7 @@ public class IMUForm : Form
                 }
                 else
                 {
-                    Array.Clear(this.bufferForAccumulatedImuData);
+                    Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
                 }
                 int samplingFrequency = 416;
                 double f0 = 100.0;
@@ -2071,7 +2071,7 @@ public class IMUForm : Form
                 }
                 else
                 {
-                    Array.Clear(this.bufferForAccumulatedImuData);
+                    Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
                 }
                 for (int packetIdx = 1, writeIdx = 0; packetIdx < recordedFileLines.Length; packetIdx++, writeIdx++)
                 {
@@ -2155,7 +2155,7 @@ public class IMUForm : Form
         {
             var folderBrowse = new FolderBrowserDialog();
             folderBrowse.ShowNewFolderButton = true;
-            folderBrowse.InitialDirectory = this.GetRecordingFolder();
+            folderBrowse.SelectedPath = this.GetRecordingFolder();
             if (folderBrowse.ShowDialog() == DialogResult.OK)
             {
                 //

@@ -77,7 +77,7 @@ namespace JalteLio
             this.teltanorNCP = new BackendTeltanorEECendpoints();
             // Selects the device type on the backend before any connect or query is issued through
             // it.
-            this.teltanorNCP.SetNCP(NCPTYPE.TELTANOR);
+            this.teltanorNCP.SetNCP(NCPTYPE.TELTANOR_NCP);
 
             //Initialize the application
             InitConfig();
@@ -895,7 +895,7 @@ namespace JalteLio
 
             // Splitting "17 [bit]" on " [" gives "17" and "bit]"; the label must therefore start
             // with an integer, or Convert.ToInt32 throws.
-            string[] s = this.labelResolutionValue.Text.Split(" [");
+            string[] s = this.labelResolutionValue.Text.Split(new[] { " [" }, StringSplitOptions.None);
             parameters.Resolution = Convert.ToInt32(s[0]);
 
             // The protocol is read directly from the encoder and stored as its integer value.

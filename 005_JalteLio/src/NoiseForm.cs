@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using JalteLio;
 using BackendJalteLio;
-using Syncfusion.Windows.Forms.Gauge;
 using BusinessLogicLayer;
 using MathNet.Numerics.Statistics;
 using Shared.Enums;
@@ -625,7 +624,7 @@ namespace JalteLio
             // fall to Degree.
             switch (Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("PositionUnit")))
             {
-                case (int)Shared.Enums.PositionUnit.DegreeMinutesSeconds:
+                case (int)Shared.Enums.PositionUnit.DegreesMinutesSeconds:
                     this.radioButtonDegreeMinutesSeconds.Checked = true;
                     break;
                 case (int)Shared.Enums.PositionUnit.Radian:
@@ -715,7 +714,7 @@ namespace JalteLio
                     this.radioButtonDeg.Select();
                     break;    
                 }    
-                case PositionUnit.DegreeMinutesSeconds:
+                case PositionUnit.DegreesMinutesSeconds:
                 {
                     this.radioButtonDegreeMinutesSeconds.Select();
                     break;    
@@ -1182,7 +1181,7 @@ namespace JalteLio
             else if (this.radioButtonDegreeMinutesSeconds.Checked)
             { 
                 this.labelUnits.Text = "10⁻⁶ Degree"; 
-                num = ((int)Shared.Enums.PositionUnit.DegreeMinutesSeconds).ToString();
+                num = ((int)Shared.Enums.PositionUnit.DegreesMinutesSeconds).ToString();
             }
 
             try

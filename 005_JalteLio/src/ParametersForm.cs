@@ -533,10 +533,10 @@ namespace JalteLio
             string protocolName = string.Empty;
             switch (protocolType)
             {
-                case Shared.Enums.ProtocolType.SSi:
+                case Shared.Enums.ProtocolType.SSI:
                     protocolName = "SSi";
                     break;
-                case Shared.Enums.ProtocolType.BiSS:
+                case Shared.Enums.ProtocolType.BISS:
                     protocolName = "BiSS";
                     break;
                 case Shared.Enums.ProtocolType.AqB:

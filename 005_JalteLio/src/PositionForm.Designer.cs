@@ -7,7 +7,6 @@ namespace JalteLio
     {
         private System.ComponentModel.IContainer components = null;
 
-        private Syncfusion.Windows.Forms.Tools.GridLayout gridLayout1;
         private System.Windows.Forms.Label titleUnits;
         private System.Windows.Forms.Panel panelUnits;
         private System.Windows.Forms.RadioButton radioButtonRadian;

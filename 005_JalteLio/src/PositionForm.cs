@@ -591,7 +591,7 @@ namespace JalteLio
             using (FolderBrowserDialog openFileDialog = new FolderBrowserDialog())
             {
                 openFileDialog.ShowNewFolderButton = true;
-                openFileDialog.InitialDirectory = GetRecordingFolder();
+                openFileDialog.SelectedPath = GetRecordingFolder();
                 // Only OK counts. Cancel returns false and leaves the text box unchanged.
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -751,7 +751,7 @@ namespace JalteLio
                     // Example: C:\Logs\a.csv splits into C:, Logs and a.csv. The loop joins all
                     // parts but the last with a backslash between them, giving folder C:\Logs, and
                     // the last part, a.csv, becomes the file name.
-                    String[] temp = file.Split(@"\");
+                    String[] temp = file.Split(new[] { @"\" }, StringSplitOptions.None);
                     textBoxRecordedFolder.Text = "";
                     for (int i = 0; i < temp.Length - 1; i++)
                     {

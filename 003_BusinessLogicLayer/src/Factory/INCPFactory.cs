@@ -1,5 +1,4 @@
 using Shared.Enums;
-using BusinessLogicLayer.Models;
 
 
 namespace BusinessLogicLayer.Factory

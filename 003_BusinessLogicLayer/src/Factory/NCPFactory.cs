@@ -1,4 +1,3 @@
-using BusinessLogicLayer.Models;
 using Shared.Enums;
 
 namespace BusinessLogicLayer.Factory;
