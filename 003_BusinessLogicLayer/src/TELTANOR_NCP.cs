@@ -100,14 +100,13 @@ namespace BusinessLogicLayer
 
             switch (positionUnit)
             {
+                case PositionUnit.Degree:
                 case PositionUnit.Count:
                     result = position;
                     break;
 
                 case PositionUnit.MiliRad:
                     result = Utilities.ConvertDegreeToMiliRad(position);
-                    result = position;
-                    
                     break;
 
                 case PositionUnit.Radian:

@@ -1,0 +1,76 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+
+/// <summary>Runs the encoder stand-in of stubs/ on a pseudo-terminal linked at a /dev/ttyUSB name of its own.</summary>
+public sealed class StandIn : IDisposable
+{
+    private static int next = 0;
+    private readonly Process process;
+
+    public string Port { get; }
+
+    public StandIn(bool quadro = false)
+    {
+        Port = $"/dev/ttyUSB{Process.GetCurrentProcess().Id}{Interlocked.Increment(ref next)}";
+        var root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "stubs", "encoder_standin.py")))
+            root = Path.GetDirectoryName(root.TrimEnd('/'));
+        process = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "stubs", "encoder_standin.py")} {(quadro ? "--quadro " : "")}{Port}") { UseShellExecute = false });
+        Helpers.WaitFor(() => File.Exists(Port), 5000);
+    }
+
+    public void Dispose()
+    {
+        process.Kill();
+        process.WaitForExit();
+        File.Delete(Port);
+    }
+}
+
+public static class Helpers
+{
+    /// <summary>Pumps the window messages until the condition holds or the time runs out; returns the condition.</summary>
+    public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
+    {
+        var sw = Stopwatch.StartNew();
+        while (!condition() && sw.ElapsedMilliseconds < timeoutMs)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        return condition();
+    }
+
+    public static T Field<T>(this object target, string name) =>
+        (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+    public static object Call(this object target, string name, params object[] args) =>
+        target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+}
+
+public static class Dialogs
+{
+    /// <summary>Runs the action and answers the first modal window it opens with the result given; returns that window's text.</summary>
+    public static string Answer(DialogResult result, Action action)
+    {
+        string seen = null;
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !before.Contains(f));
+            if (dialog == null) return;
+            timer.Stop();
+            seen = string.Join("\n", dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))
+                .Concat(dialog.Controls.Cast<Control>().Select(c => c.Text)).Prepend(dialog.Text));
+            dialog.DialogResult = result;
+        };
+        timer.Start();
+        action();
+        timer.Dispose();
+        return seen;
+    }
+}
