@@ -23,4 +23,40 @@ public class BackendTests
         Assert.Equal(71116 * 360.0 / (1 << 19), degrees, 3);
         Assert.Equal(32.1, backend.GetTemperature());
     }
+
+    [Fact]
+    public void QuadroAnswersThroughTheBackend()
+    {
+        using var standIn = new StandIn(quadro: true);
+        var backend = new BackendTeltanorEECendpoints();
+        backend.SetNCP(NCPTYPE.QUADRO_NCP);
+        Assert.True(backend.Connect(standIn.Port));
+        try
+        {
+            Assert.Equal("QDR-19B-F64", backend.GetCatalogNumber());
+            Assert.Equal("QD240117", backend.GetSerialNumber());
+            Assert.Equal("2.1.4", backend.GetFirmwareVersion());
+            Assert.Equal(19, backend.GetResolution(ProtocolType.SSI));
+            Assert.True(backend.GetPositionAndCounts(out double degrees, out int counts, 19, PositionUnit.Degree));
+            Assert.Equal(counts * 360.0 / (1 << 19), degrees, 9);
+            Assert.True(backend.GetAbsolutePosition(out float absolute));
+            Assert.InRange(absolute, degrees - 1, degrees + 1);
+            Assert.InRange(backend.GetTemperature(), 10, 60);
+
+            Assert.True(backend.SetCoarseSineOffset(-930) && backend.SetCoarseCosineOffset(2210));
+            Assert.Equal((-930, 2210), (backend.GetCoarseSineOffset(), backend.GetCoarseCosineOffset()));
+            Assert.True(backend.SetFineSineOffset(123));
+            Assert.Equal(123, backend.GetFineSineOffset());
+
+            // With the coarse offsets at the coarse channel's centre, its signal circles the origin.
+            Assert.True(backend.SwitchToCoarseMode());
+            Assert.True(backend.GetSinCos(out int sin, out int cos));
+            Assert.InRange(Math.Sqrt(sin * (double)sin + cos * (double)cos), 5000, 20000);
+            Assert.True(backend.SwitchToFineMode());
+        }
+        finally
+        {
+            backend.Disconnect();
+        }
+    }
 }
