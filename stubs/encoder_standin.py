@@ -5,7 +5,7 @@
 import functools, math, operator, os, pty, random, select, signal, struct, sys, time, tty
 
 T0 = time.time()
-RPM = 1.0      # slow steady rotation
+RPM = 25.0     # steady rotation: a full turn in each 3 s validation window
 IMU_HZ = 416
 
 def angle():

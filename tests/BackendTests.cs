@@ -40,7 +40,8 @@ public class BackendTests
             Assert.True(backend.GetPositionAndCounts(out double degrees, out int counts, 19, PositionUnit.Degree));
             Assert.Equal(counts * 360.0 / (1 << 19), degrees, 9);
             Assert.True(backend.GetAbsolutePosition(out float absolute));
-            Assert.InRange(absolute, degrees - 1, degrees + 1);
+            // The stand-in's shaft turns 150 degrees a second, onwards between the two reads.
+            Assert.InRange(((absolute - degrees) % 360 + 360) % 360, 0, 30);
             Assert.InRange(backend.GetTemperature(), 10, 60);
 
             Assert.True(backend.SetCoarseSineOffset(-930) && backend.SetCoarseCosineOffset(2210));

@@ -3,6 +3,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 
+// The tests share the archive folder, the settings file and the window system: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>Runs the encoder stand-in of stubs/ on a pseudo-terminal linked at a /dev/ttyUSB name of its own.</summary>
 public sealed class StandIn : IDisposable
 {
@@ -45,6 +48,9 @@ public static class Helpers
 
     public static T Field<T>(this object target, string name) =>
         (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+    public static void Set(this object target, string name, object value) =>
+        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
     public static object Call(this object target, string name, params object[] args) =>
         target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
