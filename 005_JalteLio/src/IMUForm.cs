@@ -92,8 +92,8 @@ public class IMUForm : Form
         /// </summary>
         private int totalNumberOfAccumulatedImuPackets;
         /// <summary>
-        /// Draw cursor for AddNewImuDataToZedGraph; -1 means nothing has been drawn since the last
-        /// start.
+        /// Draw cursor for AddNewImuDataToZedGraph: the number of samples drawn since the last
+        /// start or load.
         /// </summary>
         private int indexOfLastDrawImuPacket;
         /// <summary>
@@ -1227,8 +1227,8 @@ public class IMUForm : Form
                 Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
             }
             this.totalNumberOfAccumulatedImuPackets = 0;
-            // -1 makes the next AddNewImuDataToZedGraph start drawing from sample 0.
-            this.indexOfLastDrawImuPacket = -1;
+            // 0 makes the next AddNewImuDataToZedGraph start drawing from sample 0.
+            this.indexOfLastDrawImuPacket = 0;
 
             // indexOfLastSavedImuPacket is not reset here; only the recording start resets it.
             this.teltanorNCP.StartSendingIMUData();
