@@ -45,13 +45,6 @@ public class PositionTests
     [Fact]
     public void LivePositionInEachUnitIsShownAndSaved()
     {
-        // In the test process the program saves its settings in Tests.dll.config, which gets the
-        // key App.config ships.
-        var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-        config.AppSettings.Settings.Remove("PositionUnit");
-        config.AppSettings.Settings.Add("PositionUnit", "0");
-        config.Save();
-
         using var standIn = new StandIn();
         using var form = Connected(standIn.Port);
         var view = form.Field<PositionForm>("positionForm");
