@@ -1,16 +1,16 @@
 #!/usr/bin/env python3
 # Stand-in for the encoder device: serves the TELTANOR (default) or Quadro (--quadro)
 # serial protocol on a pseudo-terminal, computing every answer from in-memory state.
-# Usage: python3 stubs/encoder_standin.py [--quadro] [path]   (path default /dev/ttyUSB0)
+# Usage: python3 stubs/encoder_standin.py [--quadro] [--rpm N] [path]   (path default /dev/ttyUSB0)
 import functools, math, operator, os, pty, random, select, signal, struct, sys, time, tty
 
 T0 = time.time()
-RPM = 25.0     # steady rotation: a full turn in each 3 s validation window
+RPM = 25.0     # steady rotation: a full turn in each 3 s validation window; --rpm 0 holds the shaft still
 IMU_HZ = 416
 
 def angle():
     """Shaft angle in degrees: steady rotation plus a little noise."""
-    return (RPM * 6.0 * (time.time() - T0) + random.gauss(0, 0.001)) % 360.0
+    return (30.0 + RPM * 6.0 * (time.time() - T0) + random.gauss(0, 0.001)) % 360.0
 
 def temperature():
     """Degrees C, drifting slowly around 31."""
@@ -268,8 +268,11 @@ class Quadro:
             out += f + bytes([xor(f)])
 
 def main():
-    args = [a for a in sys.argv[1:] if a != '--quadro']
-    quadro, path = '--quadro' in sys.argv[1:], (args + ['/dev/ttyUSB0'])[0]
+    global RPM
+    args = sys.argv[1:]
+    if '--rpm' in args:
+        RPM = float(args.pop(args.index('--rpm') + 1))
+    quadro, path = '--quadro' in args, ([a for a in args if a != '--rpm' and a != '--quadro'] + ['/dev/ttyUSB0'])[0]
     if os.path.exists(path) and not os.path.islink(path):
         sys.exit('%s exists and is not a symlink' % path)
     m, s = pty.openpty()

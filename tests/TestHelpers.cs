@@ -14,13 +14,14 @@ public sealed class StandIn : IDisposable
 
     public string Port { get; }
 
-    public StandIn(bool quadro = false)
+    /// <summary>rpm sets the shaft's speed; without it the stand-in turns the shaft a full circle in each validation window.</summary>
+    public StandIn(bool quadro = false, double? rpm = null)
     {
         Port = $"/dev/ttyUSB{Process.GetCurrentProcess().Id}{Interlocked.Increment(ref next)}";
         var root = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "stubs", "encoder_standin.py")))
             root = Path.GetDirectoryName(root.TrimEnd('/'));
-        process = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "stubs", "encoder_standin.py")} {(quadro ? "--quadro " : "")}{Port}") { UseShellExecute = false });
+        process = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "stubs", "encoder_standin.py")} {(quadro ? "--quadro " : "")}{(rpm == null ? "" : $"--rpm {rpm} ")}{Port}") { UseShellExecute = false });
         Helpers.WaitFor(() => File.Exists(Port), 5000);
     }
 
