@@ -9,8 +9,7 @@ public class ImuTests
     private static IMUForm Opened(MainForm form, string port)
     {
         form.Show();
-        form.Field<ComboBox>("comboBoxPorts").Text = port;
-        form.Call("buttonConnect_Click", null, EventArgs.Empty);
+        form.Connect(port);
         form.Call("radioButtonIMU_CheckedChanged", null, EventArgs.Empty);
         return form.Field<IMUForm>("imuForm");
     }

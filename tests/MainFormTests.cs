@@ -4,15 +4,6 @@ using Xunit;
 
 public class MainFormTests
 {
-    private static string Archive(string serial, string extension) =>
-        Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Dallerel Precision\EEC for TELTANOR\Archive\" + serial + extension;
-
-    private static void Connect(MainForm form, string port)
-    {
-        form.Field<ComboBox>("comboBoxPorts").Text = port;
-        form.Call("buttonConnect_Click", null, EventArgs.Empty);
-    }
-
     [Fact]
     public void ConnectShowsTheEncoderArchivesItAndOpensThePositionView()
     {
@@ -22,33 +13,33 @@ public class MainFormTests
         var serial = "";
         try
         {
-            Connect(form, standIn.Port);
+            form.Connect(standIn.Port);
 
             serial = form.Field<Label>("labelSerialNumberValue").Text;
             Assert.NotEqual("", form.Field<Label>("labelCatalogNumberValue").Text);
             Assert.NotEqual("", serial);
             Assert.NotEqual("0.0", form.Field<Label>("labelFWValue").Text);
             Assert.Equal("19 [bit]", form.Field<Label>("labelResolutionValue").Text);
-            Assert.True(File.Exists(Archive(serial, ".last")));
-            Assert.True(File.Exists(Archive(serial, ".factory")));
+            Assert.True(File.Exists(Helpers.Archive(serial, ".last")));
+            Assert.True(File.Exists(Helpers.Archive(serial, ".factory")));
             Assert.True(form.Field<RadioButton>("radioButtonParameters").Enabled);
             Assert.True(form.Field<PositionForm>("positionForm").Visible);
             Assert.Equal("Position", form.Field<Label>("titleContainer").Text);
 
             // A second connect keeps the first factory file.
-            var factoryTime = File.GetLastWriteTimeUtc(Archive(serial, ".factory"));
+            var factoryTime = File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".factory"));
             form.Call("buttonDisconnect_Click", null, EventArgs.Empty);
             Assert.True(form.Field<Button>("buttonConnect").Enabled);
             Thread.Sleep(1100);
-            Connect(form, standIn.Port);
-            Assert.Equal(factoryTime, File.GetLastWriteTimeUtc(Archive(serial, ".factory")));
-            Assert.True(File.GetLastWriteTimeUtc(Archive(serial, ".last")) > factoryTime);
+            form.Connect(standIn.Port);
+            Assert.Equal(factoryTime, File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".factory")));
+            Assert.True(File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".last")) > factoryTime);
         }
         finally
         {
             form.Call("DisconnectAll");
-            File.Delete(Archive(serial, ".last"));
-            File.Delete(Archive(serial, ".factory"));
+            File.Delete(Helpers.Archive(serial, ".last"));
+            File.Delete(Helpers.Archive(serial, ".factory"));
         }
     }
 
@@ -57,7 +48,7 @@ public class MainFormTests
     {
         using var form = new MainForm();
         form.Show();
-        var message = Dialogs.Answer(DialogResult.Retry, () => Connect(form, "/dev/ttyUSB-none"));
+        var message = Dialogs.Answer(DialogResult.Retry, () => form.Connect("/dev/ttyUSB-none"));
 
         Assert.Contains("Can't open Communication Port", message);
         Assert.True(form.Field<Button>("buttonConnect").Enabled);

@@ -11,8 +11,7 @@ public class NoiseTests
         using var standIn = new StandIn(rpm: 0);
         using var form = new MainForm();
         form.Show();
-        form.Field<ComboBox>("comboBoxPorts").Text = standIn.Port;
-        form.Call("buttonConnect_Click", null, EventArgs.Empty);
+        form.Connect(standIn.Port);
         var view = form.Field<NoiseForm>("noiseForm");
         var samples = view.Field<List<(DateTime timestamp, float angle)>>("rollingBuffer");
         int Count() { lock (samples) return samples.Count; }

@@ -10,8 +10,7 @@ public class PositionTests
     {
         var form = new MainForm();
         form.Show();
-        form.Field<ComboBox>("comboBoxPorts").Text = port;
-        form.Call("buttonConnect_Click", null, EventArgs.Empty);
+        form.Connect(port);
         return form;
     }
 

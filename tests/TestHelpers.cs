@@ -47,6 +47,17 @@ public static class Helpers
         return condition();
     }
 
+    /// <summary>Picks the port in the main window and presses Connect.</summary>
+    public static void Connect(this JalteLio.MainForm form, string port)
+    {
+        form.Field<ComboBox>("comboBoxPorts").Text = port;
+        form.Call("buttonConnect_Click", null, EventArgs.Empty);
+    }
+
+    /// <summary>Where the main window archives an encoder's parameters.</summary>
+    public static string Archive(string serial, string extension) =>
+        Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Dallerel Precision\EEC for TELTANOR\Archive\" + serial + extension;
+
     public static T Field<T>(this object target, string name) =>
         (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 

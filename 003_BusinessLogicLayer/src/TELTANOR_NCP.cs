@@ -164,7 +164,7 @@ namespace BusinessLogicLayer
             data[index++] = 0x00;
             data[index++] = 0x06;
 
-            while (index++ < (payloadSize - 4 - catlogNumberByteArray.Length))
+            while (index < (payloadSize - catlogNumberByteArray.Length))
             {
                 data[index] = 0;
                 index++;
@@ -289,7 +289,7 @@ namespace BusinessLogicLayer
                 return 0;
             }
 
-            resolution = Math.Abs(resolution - GetSsiResolution());
+            resolution = Math.Abs(resolution - 26);
             return resolution;
         }
 
