@@ -127,35 +127,11 @@ namespace JalteLio
             this.titleFine = CreateTitle("Fine Channel", new Point(47, 12), 470);
             this.titleCoarse = CreateTitle("Coarse Channel", new Point(560, 12), 470);
             this.titleControl = CreateTitle("Control", new Point(47, 536), 200);
-            // 
-            // buttonStart
-            // 
-            this.buttonStart = new Button();
-            this.buttonStart.Location = new Point(48, 16);
-            this.buttonStart.Size = new Size(103, 27);
-            this.buttonStart.Text = "Start";
-            this.buttonStart.UseVisualStyleBackColor = true;
-            this.buttonStart.Click += new EventHandler(this.buttonStart_Click);
-            // 
-            // buttonStop
-            // 
-            this.buttonStop = new Button();
+            this.buttonStart = CreateButton("Start", 16, this.buttonStart_Click);
+            this.buttonStop = CreateButton("Stop", 51, this.buttonStop_Click);
             this.buttonStop.Enabled = false;
-            this.buttonStop.Location = new Point(48, 51);
-            this.buttonStop.Size = new Size(103, 27);
-            this.buttonStop.Text = "Stop";
-            this.buttonStop.UseVisualStyleBackColor = true;
-            this.buttonStop.Click += new EventHandler(this.buttonStop_Click);
-            // 
-            // buttonApply
-            // 
-            this.buttonApply = new Button();
+            this.buttonApply = CreateButton("Apply", 86, this.buttonApply_Click);
             this.buttonApply.Enabled = false;
-            this.buttonApply.Location = new Point(48, 86);
-            this.buttonApply.Size = new Size(103, 27);
-            this.buttonApply.Text = "Apply";
-            this.buttonApply.UseVisualStyleBackColor = true;
-            this.buttonApply.Click += new EventHandler(this.buttonApply_Click);
             // 
             // panelControl
             // 
@@ -250,6 +226,17 @@ namespace JalteLio
             title.Text = text;
             title.TextAlign = ContentAlignment.MiddleCenter;
             return title;
+        }
+
+        private static Button CreateButton(string text, int top, EventHandler click)
+        {
+            var button = new Button();
+            button.Location = new Point(48, top);
+            button.Size = new Size(103, 27);
+            button.Text = text;
+            button.UseVisualStyleBackColor = true;
+            button.Click += click;
+            return button;
         }
 
         private static Label CreateText(string text, Point location, int width)
