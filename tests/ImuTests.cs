@@ -1,15 +1,12 @@
 using JalteLio;
 using System.Windows.Forms;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 public class ImuTests
 {
-    /// <summary>MainForm connected to the stand-in with the IMU view selected, as a user opens it.</summary>
-    private static IMUForm Opened(MainForm form, string port)
+    /// <summary>Selects the IMU view of a connected main window, as a user opens it.</summary>
+    private static IMUForm Opened(MainForm form)
     {
-        form.Show();
-        form.Connect(port);
         form.Call("radioButtonIMU_CheckedChanged", null, EventArgs.Empty);
         return form.Field<IMUForm>("imuForm");
     }
@@ -20,28 +17,19 @@ public class ImuTests
         control.Controls.Cast<Control>().SelectMany(c => Descendants(c).Prepend(c));
 
     /// <summary>Runs the action and, in the open-file dialog it shows, types the path and presses Open.</summary>
-    private static void OpenFile(string path, Action action)
-    {
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
+    private static void OpenFile(string path, Action action) =>
+        Dialogs.Respond(action, dialog =>
         {
-            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-            if (dialog == null) return;
-            timer.Stop();
             Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             Descendants(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-        };
-        timer.Start();
-        action();
-        timer.Dispose();
-    }
+        });
 
     [Fact]
     public void TemperatureIsShown()
     {
         using var standIn = new StandIn();
-        using var form = new MainForm();
-        var imu = Opened(form, standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
+        var imu = Opened(form);
         try
         {
             Assert.True(Helpers.WaitFor(() => double.TryParse(imu.Field<Label>("labelTemperature").Text, out var t) && t > 29 && t < 33, 5000));
@@ -56,8 +44,8 @@ public class ImuTests
     public void LiveTimeDomainGraphsGetPoints()
     {
         using var standIn = new StandIn();
-        using var form = new MainForm();
-        var imu = Opened(form, standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
+        var imu = Opened(form);
         var time = imu.Field<IMUTimeDomainForm>("timeDomainForm");
         try
         {
@@ -80,8 +68,8 @@ public class ImuTests
     public void FrequencyDomainDrawsASpectrum()
     {
         using var standIn = new StandIn();
-        using var form = new MainForm();
-        var imu = Opened(form, standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
+        var imu = Opened(form);
         var frequency = imu.Field<IMUFrequencyDomainForm>("freqiencyDomainForm");
         try
         {
@@ -103,8 +91,8 @@ public class ImuTests
     public void RecordThenLoadTheRecording()
     {
         using var standIn = new StandIn();
-        using var form = new MainForm();
-        var imu = Opened(form, standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
+        var imu = Opened(form);
         imu.Field<TextBox>("textBoxRecordedFolder").Text = Path.Combine(Path.GetTempPath(), "ImuTests");
         var file = "";
         try

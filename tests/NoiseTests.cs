@@ -9,9 +9,7 @@ public class NoiseTests
     {
         // A noise measurement is taken with the shaft held still.
         using var standIn = new StandIn(rpm: 0);
-        using var form = new MainForm();
-        form.Show();
-        form.Connect(standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
         var view = form.Field<NoiseForm>("noiseForm");
         var samples = view.Field<List<(DateTime timestamp, float angle)>>("rollingBuffer");
         int Count() { lock (samples) return samples.Count; }

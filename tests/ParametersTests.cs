@@ -7,9 +7,7 @@ public class ParametersTests
     /// <summary>Connects a main window to the port and opens its Parameters view.</summary>
     private static (MainForm, ParametersForm) Open(string port)
     {
-        var form = new MainForm();
-        form.Show();
-        form.Connect(port);
+        var form = Helpers.Connected(port);
         form.Call("radioButtonParameters_CheckedChanged", null, EventArgs.Empty);
         return (form, form.Field<ParametersForm>("parametersForm"));
     }

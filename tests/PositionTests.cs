@@ -6,14 +6,6 @@ using Xunit;
 
 public class PositionTests
 {
-    private static MainForm Connected(string port)
-    {
-        var form = new MainForm();
-        form.Show();
-        form.Connect(port);
-        return form;
-    }
-
     /// <summary>The shown position in degrees, or NaN while it is not in the given unit's form.</summary>
     private static double ShownDegrees(PositionCurrentForm current, string unit)
     {
@@ -45,7 +37,7 @@ public class PositionTests
     public void LivePositionInEachUnitIsShownAndSaved()
     {
         using var standIn = new StandIn();
-        using var form = Connected(standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
         var view = form.Field<PositionForm>("positionForm");
         try
         {
@@ -66,7 +58,7 @@ public class PositionTests
     public void StartRecordingWritesTheReadingsToTheFile()
     {
         using var standIn = new StandIn();
-        using var form = Connected(standIn.Port);
+        using var form = Helpers.Connected(standIn.Port);
         var view = form.Field<PositionForm>("positionForm");
         view.Field<TextBox>("textBoxRecordedFolder").Text = Path.Combine(Path.GetTempPath(), "PositionTests");
         view.Call("buttonStartWithRecording_Click", null, EventArgs.Empty);

@@ -54,6 +54,15 @@ public static class Helpers
         form.Call("buttonConnect_Click", null, EventArgs.Empty);
     }
 
+    /// <summary>A main window, shown and connected to the port.</summary>
+    public static JalteLio.MainForm Connected(string port)
+    {
+        var form = new JalteLio.MainForm();
+        form.Show();
+        form.Connect(port);
+        return form;
+    }
+
     /// <summary>Where the main window archives an encoder's parameters.</summary>
     public static string Archive(string serial, string extension) =>
         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Dallerel Precision\EEC for TELTANOR\Archive\" + serial + extension;
@@ -74,6 +83,19 @@ public static class Dialogs
     public static string Answer(DialogResult result, Action action)
     {
         string seen = null;
+        Respond(action, dialog =>
+        {
+            seen = string.Join("\n", dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))
+                .Concat(dialog.Controls.Cast<Control>().Select(c => c.Text)).Prepend(dialog.Text));
+            dialog.DialogResult = result;
+        });
+        return seen;
+    }
+
+    /// <summary>Runs the action and hands the first modal window it opens to respond, which closes it.</summary>
+    public static void Respond(Action action, Action<Form> respond)
+    {
         var before = Application.OpenForms.Cast<Form>().ToList();
         var timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
@@ -81,14 +103,10 @@ public static class Dialogs
             var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !before.Contains(f));
             if (dialog == null) return;
             timer.Stop();
-            seen = string.Join("\n", dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog))
-                .Concat(dialog.Controls.Cast<Control>().Select(c => c.Text)).Prepend(dialog.Text));
-            dialog.DialogResult = result;
+            respond(dialog);
         };
         timer.Start();
         action();
         timer.Dispose();
-        return seen;
     }
 }
