@@ -34,6 +34,14 @@ public class MainFormTests
             form.Connect(standIn.Port);
             Assert.Equal(factoryTime, File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".factory")));
             Assert.True(File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".last")) > factoryTime);
+
+            // An encoder working with AqB shows the AqB resolution.
+            var backend = form.Field<BackendJalteLio.BackendTeltanorEECendpoints>("teltanorNCP");
+            backend.SetProtocol(2);
+            backend.SetResolution(2, 20);
+            form.Call("buttonDisconnect_Click", null, EventArgs.Empty);
+            form.Connect(standIn.Port);
+            Assert.Equal("20 [bit]", form.Field<Label>("labelResolutionValue").Text);
         }
         finally
         {

@@ -729,7 +729,8 @@ namespace JalteLio
             labelSerialNumberValue.Text = teltanorNCP.GetSerialNumber();
             labelFWValue.Text = teltanorNCP.GetFirmwareVersion();
 
-            // Uses protocolType as the argument to the resolution query.
+            // The resolution is the one of the protocol the encoder works with.
+            protocolType = teltanorNCP.GetProtocol();
             int Resolution = teltanorNCP.GetResolution(protocolType);
 
             // The " [bit]" suffix is parsed back out by SaveParametersAsBinFile, e.g. "17 [bit]"
