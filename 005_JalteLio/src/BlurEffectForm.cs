@@ -2,6 +2,7 @@
  * A borderless, half-transparent overlay laid over the main window while a dialog is open.
  */
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace JalteLio
@@ -16,9 +17,11 @@ namespace JalteLio
             this.Opacity = 0.5;
             this.StartPosition = FormStartPosition.Manual;
             this.Location = location;
-            if (Application.OpenForms.Count > 0)
+            // The main window: under Mono the hosted views are open forms as well.
+            Form mainForm = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+            if (mainForm != null)
             {
-                this.Size = Application.OpenForms[0].Size;
+                this.Size = mainForm.Size;
             }
         }
     }

@@ -189,12 +189,15 @@ namespace JalteLio
         private Channel CreateChannel(string name, bool isFine, int left)
         {
             var channel = new Channel { Name = name, IsFine = isFine };
+            // ZedGraphControl keeps its design size when the form scales to its font, so it fills
+            // a plain panel that scales with the titles and the results box.
+            var host = new Panel();
+            host.Location = new Point(left, 38);
+            host.Size = new Size(470, 345);
             channel.Graph = new ZedGraphControl();
-            channel.Graph.Location = new Point(left, 38);
-            // ZedGraphControl keeps its size when the form scales to its font, so the graph stops
-            // well short of the results box below it.
-            channel.Graph.Size = new Size(470, 345);
+            channel.Graph.Dock = DockStyle.Fill;
             channel.Graph.Name = "zedGraph" + name;
+            host.Controls.Add(channel.Graph);
 
             var panel = channel.Results = new Panel();
             panel.BorderStyle = BorderStyle.FixedSingle;
@@ -211,7 +214,7 @@ namespace JalteLio
             panel.Controls.Add(channel.CentreCosine = CreateValue(new Point(290, 50)));
             panel.Controls.Add(channel.Radius = CreateValue(new Point(290, 74)));
 
-            this.Controls.Add(channel.Graph);
+            this.Controls.Add(host);
             this.Controls.Add(panel);
             return channel;
         }
