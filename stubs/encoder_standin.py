@@ -308,10 +308,13 @@ def main():
                     dev.feed(data, out)
             dev.tick(out)
             if out:
+                # Quadro replies leave a byte every 4 ms, so a reply reaches the port in pieces.
                 try:
-                    del out[:os.write(m, out)]
+                    del out[:os.write(m, out[:1] if quadro else out)]
                 except OSError:
                     pass
+                if quadro:
+                    time.sleep(0.004)
     finally:
         if os.path.islink(path):
             os.unlink(path)

@@ -176,7 +176,9 @@ namespace Communication
                         throw new Exception($"NanoMIC returned error status: {parsedHeader.Value_Status}");
 
                     parameters = new NanoMicParameters();
-                    int dataLen = parsedHeader.Value_DataLength;
+                    int dataLen = Math.Min(parsedHeader.Value_DataLength, expectedSize - 7);
+                    while (bytesRead < 7 + dataLen)
+                        bytesRead += serialPortHandle.Port.Read(response, bytesRead, 7 + dataLen - bytesRead);
 
                     for (int i = 0; i < dataLen / 4; i++)
                     {
@@ -204,7 +206,7 @@ namespace Communication
             {
                 serialPortHandle.Port.Write(cmd, 0, cmd.Length);
 
-                byte[] resp = new byte[16];
+                byte[] resp = new byte[7];
                 int read = serialPortHandle.Port.Read(resp, 0, resp.Length);
                 if (read < 7) throw new Exception("No SSI response.");
 
@@ -213,7 +215,9 @@ namespace Communication
                     throw new Exception("SSI sample error.");
 
                 byte[] data = new byte[header.Value_DataLength];
-                serialPortHandle.Port.Read(data, 0, data.Length);
+                int total = 0;
+                while (total < data.Length)
+                    total += serialPortHandle.Port.Read(data, total, data.Length - total);
                 if (BitConverter.IsLittleEndian) Array.Reverse(data);
                 return BitConverter.ToInt32(data, 0);
             }
@@ -341,7 +345,7 @@ namespace Communication
         public int ValueAsInt => Convert.ToInt32(_Value);
 
         public NanoMicParameter(int index, int Value) { _Index = index; _Value = Value; }
-        public NanoMicParameter(int index, UInt32 Value) { _Index = index; _Value = Convert.ToInt32(Value); }
+        public NanoMicParameter(int index, UInt32 Value) { _Index = index; _Value = unchecked((int)Value); }
         public NanoMicParameter(int index, double Value) { _Index = index; _Value = Value; }
         public NanoMicParameter(int index, byte Value) { _Index = index; _Value = 0 | Value; }
 

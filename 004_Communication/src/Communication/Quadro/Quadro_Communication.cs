@@ -70,7 +70,15 @@ namespace Communication.Quadro
                         if (elapsed >= timeoutMilliseconds)
                             return Array.Empty<byte>();
                     }
-                    int bytesRead = port.Read(buffer, 0, buffer.Length);
+                    // A reply can arrive in several pieces: read on until the line stays quiet
+                    // for a poll interval.
+                    int bytesRead = 0;
+                    do
+                    {
+                        bytesRead += port.Read(buffer, bytesRead, buffer.Length - bytesRead);
+                        Thread.Sleep(pollInterval);
+                    }
+                    while (port.BytesToRead > 0 && bytesRead < buffer.Length);
                     var result = buffer.Take(bytesRead).ToArray();
                     if (result.Length < 2)
                         return Array.Empty<byte>();

@@ -32,7 +32,8 @@ namespace Communication.TELTANOR
         {
             try
             {
-                serialPort.Open();
+                if (!serialPort.IsOpen)
+                    serialPort.Open();
                 serialPort.DiscardInBuffer();
                 serialPort.DiscardOutBuffer();
 
@@ -93,7 +94,7 @@ namespace Communication.TELTANOR
                 };
                 for (int i = 0; i < numberOfPages; i++)
                 {
-                    data.Add(0x00);
+                    data.Add((byte)(i >> 8));
                     data.Add((byte)i);
                 }
                 byte checksum = 0;
@@ -102,11 +103,18 @@ namespace Communication.TELTANOR
                 data.Add(checksum);
 
                 serialPort.Write(data.ToArray(), 0, data.Count);
+                // The answer comes once every page is erased, which can take longer than the
+                // usual read timeout.
+                serialPort.ReadTimeout = 2000 + 40 * numberOfPages;
                 return serialPort.ReadByte() == 0x79;
             }
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                serialPort.ReadTimeout = 2000;
             }
         }
 

@@ -273,8 +273,8 @@ namespace Communication.TELTANOR
                         int available = port.BytesToRead;
                         if (available > 0)
                         {
-                            var buffer = new byte[available];
-                            int read = port.Read(buffer, 0, available);
+                            var buffer = new byte[Math.Min(available, totalExpected - allReceived.Count)];
+                            int read = port.Read(buffer, 0, buffer.Length);
                             allReceived.AddRange(buffer.Take(read));
                             // The idle counter resets whenever data arrives, so the limit of 500
                             // sleeps of 10 ms means about 5 seconds of silence, not 5 seconds in
