@@ -43,6 +43,8 @@ public class BackendTests
             // The stand-in's shaft turns 150 degrees a second, onwards between the two reads.
             Assert.InRange(((absolute - degrees) % 360 + 360) % 360, 0, 30);
             Assert.InRange(backend.GetTemperature(), 10, 60);
+            Assert.True(((BusinessLogicLayer.Quadro_NCP)backend.Call("GetNcpFactory").Call("GetNCPInstance")).ReadErrorFlags(out var flags));
+            Assert.Equal(BusinessLogicLayer.QuadroNcpCommand.ErrorBits.None, flags);
 
             Assert.True(backend.SetCoarseSineOffset(-930) && backend.SetCoarseCosineOffset(2210));
             Assert.Equal((-930, 2210), (backend.GetCoarseSineOffset(), backend.GetCoarseCosineOffset()));
@@ -59,5 +61,26 @@ public class BackendTests
         {
             backend.Disconnect();
         }
+    }
+
+    [Fact]
+    public async Task ReadsFailWhenTheEncoderDoesNotAnswer()
+    {
+        // Each protocol's encoder stays silent to the other protocol's requests.
+        using var teltanor = new StandIn();
+        using var quadro = new StandIn(quadro: true);
+        var backend = new BackendTeltanorEECendpoints();
+        backend.SetNCP(NCPTYPE.QUADRO_NCP);
+        Assert.False(backend.Connect(teltanor.Port));
+        Assert.False(backend.GetPositionAndCounts(out _, out _, 19, PositionUnit.Degree));
+        var step = Task.Run(() => ((BusinessLogicLayer.INCP)backend.Call("GetNcpFactory").Call("GetNCPInstance")).RunCalibrationStep(AutoCalibrationStateEnums.FirstCoarse));
+        Assert.Same(step, await Task.WhenAny(step, Task.Delay(15000)));
+        Assert.False((await step).Result);
+        backend.Disconnect();
+
+        backend.SetNCP(NCPTYPE.TELTANOR_NCP);
+        Assert.True(backend.Connect(quadro.Port));
+        Assert.False(backend.GetPositionAndCounts(out _, out _, 19, PositionUnit.Degree));
+        backend.Disconnect();
     }
 }

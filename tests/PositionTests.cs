@@ -47,6 +47,10 @@ public class PositionTests
                 Assert.True(Helpers.WaitFor(() => Shows(view, unit), 3000), unit);
                 Assert.Equal(code, ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["PositionUnit"].Value);
             }
+            // A silent encoder leaves the last reading on screen.
+            standIn.Dispose();
+            Helpers.WaitFor(() => false, 2000);
+            Assert.True(Shows(view, "Degree"));
         }
         finally
         {

@@ -27,6 +27,8 @@ public sealed class StandIn : IDisposable
 
     public void Dispose()
     {
+        if (process.HasExited)
+            return;
         process.Kill();
         process.WaitForExit();
         File.Delete(Port);

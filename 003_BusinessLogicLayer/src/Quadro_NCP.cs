@@ -36,10 +36,10 @@ namespace BusinessLogicLayer
 
         public bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Revolution)
         {
-            GetAbsolutePosition(out int abs);
+            bool result = GetAbsolutePosition(out int abs);
             counts = abs;
             position = ConvertCountsToPosition(abs, resolution , positionUnit);
-            return true;
+            return result;
         }
 
 
@@ -355,7 +355,7 @@ namespace BusinessLogicLayer
             {
                 return false;
             }
-            EnterProtocolMode(ProtocolMode.Ncp);
+            encoderIsConnected = EnterProtocolMode(ProtocolMode.Ncp);
 
             return encoderIsConnected;
         }
@@ -920,6 +920,7 @@ namespace BusinessLogicLayer
             commandTmp.Add(CalcXorChecksum(commandTmp.ToArray()));
 
             byte[] command = [.. commandTmp];
+            bool acknowledged = false;
 
             for (int attempt = 1; attempt <= maxRetries; attempt++)
             {
@@ -931,6 +932,7 @@ namespace BusinessLogicLayer
                     // If we received a valid ACK ([0xB0, 0x13, ...])
                     if (response.Length >= 3 && response[0] == 0xB0 && response[1] == 0x13)
                     {
+                        acknowledged = true;
                         break;
                     }
                     if (response.Length >= 2 && response[1] == 0xEE)
@@ -954,6 +956,10 @@ namespace BusinessLogicLayer
                 {
                     Thread.Sleep(retryDelayMs);
                 }
+            }
+            if (!acknowledged)
+            {
+                return false;
             }
             byte[] extCommandBase = [0xB0, 0x11, 0x19, 0x09, 0x04, 0x03];
 
@@ -991,7 +997,7 @@ namespace BusinessLogicLayer
             byte[] response = connection.ReceivePacket(1000);
 
             // Check length, header, and XOR checksum.
-            if (response.Length == 5
+            if (response.Length == 6
                 && response[0] == 0xB0
                 && response[1] == 0x0E
                 && VerifyChecksum(response))
@@ -1073,9 +1079,11 @@ namespace BusinessLogicLayer
 
             byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, (byte)1, (byte)step]); //Length
 
+            const int maxRetries = 4;
             bool isFound = false;
             int count = 0;
-            while (!isFound)
+            int failedCount = 0;
+            while (!isFound && failedCount < maxRetries)
             {
                 connection.SendPacket(sendingPacket);
                 response = connection.ReceivePacket(1000);
@@ -1091,6 +1099,10 @@ namespace BusinessLogicLayer
                     {
                         System.Threading.Thread.Sleep(100);
                     }
+                }
+                else
+                {
+                    failedCount++;
                 }
             }
             

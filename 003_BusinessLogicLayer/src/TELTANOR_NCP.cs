@@ -123,12 +123,12 @@ namespace BusinessLogicLayer
         public bool GetPositionAndCounts(out double position, out int counts, int resolution, PositionUnit positionUnit = PositionUnit.Count)
         {
             float pos;
-            GetAbsolutePosition(out pos);
+            bool result = GetAbsolutePosition(out pos);
 
             position = ConvertPosition(pos, positionUnit); // Use the enum directly.
             counts = (int)((pos / 360.0) * Math.Pow(2, resolution));
 
-            return true;
+            return result;
         }
 
         public string GetCatlogNumber()
@@ -453,7 +453,7 @@ namespace BusinessLogicLayer
             int received = 0;
             SendRequestAndParseResponse(REQUEST_READ_VARIABLE, new byte[] { PAYLOAD_TEMPERATURE }, out received);
             double temperature = 0;
-            if (received > 32768)
+            if (received >= 32768)
             {
                 temperature = received - Math.Pow(2, 16);
             }
@@ -944,6 +944,7 @@ namespace BusinessLogicLayer
                     {
                         // Retry after a failure
                         Thread.Sleep(1);
+                        retries++;
                     }
                 }
             }
@@ -965,6 +966,7 @@ namespace BusinessLogicLayer
                     catch
                     {
                         Thread.Sleep(1);
+                        retries++;
                     }
                 }
             }
@@ -1092,10 +1094,11 @@ namespace BusinessLogicLayer
                 {
                     // Retry after a failure
                     Thread.Sleep(1);
+                    retries++;
                 }
             }
 
-            if (responsePacket == null || responsePacket.Length < 6)
+            if (responsePacket == null || responsePacket.Length < 6 || responsePacket[4] != request)
             {
                 return false;
             }
@@ -1167,10 +1170,11 @@ namespace BusinessLogicLayer
                 {
                     // Retry after a failure
                     Thread.Sleep(1);
+                    retries++;
                 }
             }
 
-            if (responsePacket == null || responsePacket.Length < 6)
+            if (responsePacket == null || responsePacket.Length < 6 || responsePacket[4] != request)
             {
                 return false;
             }

@@ -131,7 +131,12 @@ namespace JalteLio
         {
             while (!token.IsCancellationRequested)
             {
-                this.teltanorNCP.GetPositionAndCounts(out double position, out int counts, this.resolution, PositionUnit.Degree);
+                if (!this.teltanorNCP.GetPositionAndCounts(out double position, out int counts, this.resolution, PositionUnit.Degree))
+                {
+                    // A failed read keeps the last reading on screen and records nothing.
+                    token.WaitHandle.WaitOne(100);
+                    continue;
+                }
                 lock (this.padlock)
                     this.latest = Tuple.Create(position, counts);
 
