@@ -79,11 +79,46 @@ public class ImuTests
             // Acceleration X carries a 50 Hz tone.
             var spectrum = Points(frequency.zedGraphImuAcceleration, 0);
             Assert.Equal(50, spectrum[Enumerable.Range(1, spectrum.Count - 1).OrderByDescending(i => spectrum[i].Y).First()].X, 0);
+            // A cleared refresh box, as while it is retyped, leaves the spectrum running.
+            imu.Field<TextBox>("textBoxRefreshRate").Text = "";
+            Helpers.WaitFor(() => false, 1000);
+            Assert.True(imu.Field<Thread>("fftGraphThread").IsAlive);
             imu.Call("buttonStop_Click", null, EventArgs.Empty);
         }
         finally
         {
             form.Call("DisconnectAll");
+        }
+    }
+
+    [Fact]
+    public void StopAndRecordAgainLeavesOneRecordingThread()
+    {
+        using var standIn = new StandIn();
+        using var form = Helpers.Connected(standIn.Port);
+        var imu = Opened(form);
+        imu.Field<TextBox>("textBoxRecordedFolder").Text = Path.Combine(Path.GetTempPath(), "ImuTests");
+        string Record()
+        {
+            Dialogs.Answer(DialogResult.OK, () => imu.Call("buttonStartWithRecording_Click", null, EventArgs.Empty));
+            return imu.Field<string>("recordedFile");
+        }
+        var files = new[] { Record(), "" };
+        try
+        {
+            // Stopped right after a save pass, while the recording thread sleeps before its next.
+            Assert.True(Helpers.WaitFor(() => File.ReadAllLines(files[0]).Length > 1, 3000));
+            var first = imu.Field<Thread>("recordingThread");
+            imu.Call("buttonStop_Click", null, EventArgs.Empty);
+            files[1] = Record();
+            Helpers.WaitFor(() => false, 1500);
+            Assert.False(first.IsAlive);
+            imu.Call("buttonStop_Click", null, EventArgs.Empty);
+        }
+        finally
+        {
+            form.Call("DisconnectAll");
+            Array.ForEach(files, File.Delete);
         }
     }
 

@@ -30,6 +30,7 @@ public class MainFormTests
             var factoryTime = File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".factory"));
             form.Call("buttonDisconnect_Click", null, EventArgs.Empty);
             Assert.True(form.Field<Button>("buttonConnect").Enabled);
+            Assert.False(form.Field<RadioButton>("radioButtonNoise").Enabled);
             Thread.Sleep(1100);
             form.Connect(standIn.Port);
             Assert.Equal(factoryTime, File.GetLastWriteTimeUtc(Helpers.Archive(serial, ".factory")));
@@ -48,6 +49,25 @@ public class MainFormTests
             form.Call("DisconnectAll");
             File.Delete(Helpers.Archive(serial, ".last"));
             File.Delete(Helpers.Archive(serial, ".factory"));
+        }
+    }
+
+    [Fact]
+    public void StartsFromAnotherWorkingDirectory()
+    {
+        var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MainFormTests")).FullName;
+        var before = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(folder);
+        try
+        {
+            using var form = new MainForm();
+            // The settings copy lands in the working folder here (see README).
+            Assert.NotEmpty(Directory.GetFiles(folder, "*EECforTELTANOR.config"));
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(before);
+            Directory.Delete(folder, true);
         }
     }
 
@@ -77,5 +97,27 @@ public class MainFormTests
         Assert.True(form.Visible);
         Dialogs.Answer(DialogResult.Yes, () => form.Call("ExitApplication"));
         Assert.True(form.IsDisposed || !form.Visible);
+    }
+
+    [Fact]
+    public void ScalingScalesEachFormAndNestedFontOnce()
+    {
+        Form Create(out Label label)
+        {
+            var form = new Form { Size = new System.Drawing.Size(400, 300) };
+            var panel = new Panel();
+            panel.Controls.Add(label = new Label());
+            form.Controls.Add(panel);
+            return form;
+        }
+        using var first = Create(out var firstLabel);
+        using var second = Create(out var secondLabel);
+        float size = firstLabel.Font.Size;
+
+        AppScaler.ScaleForm(first, 2f);
+        AppScaler.ScaleForm(second, 2f);
+        Assert.Equal(new System.Drawing.Size(800, 600), first.Size);
+        Assert.Equal(2 * size, firstLabel.Font.Size, 3);
+        Assert.Equal(2 * size, secondLabel.Font.Size, 3);
     }
 }

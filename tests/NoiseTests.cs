@@ -47,4 +47,18 @@ public class NoiseTests
             form.Call("DisconnectAll");
         }
     }
+
+    [Fact]
+    public void AFailedReadStopsTheRunAndIsShown()
+    {
+        var backend = new BackendJalteLio.BackendTeltanorEECendpoints();
+        backend.SetNCP(Shared.Enums.NCPTYPE.TELTANOR_NCP);
+        using var view = new NoiseForm();
+        view.Set("teltanorNCP", backend);
+        view.Show();
+        var start = view.Field<Button>("startButton");
+        var message = Dialogs.Answer(DialogResult.OK, () => { view.Call("startButton_Click", null, EventArgs.Empty); Helpers.WaitFor(() => start.Enabled, 3000); });
+        Assert.Contains("No connection established", message);
+        Assert.True(start.Enabled);
+    }
 }

@@ -77,6 +77,27 @@ public class ParametersTests
     }
 
     [Fact]
+    public void ApplyWithAResolutionOutsideTheListReportsIt()
+    {
+        using var standIn = new StandIn();
+        var form = Helpers.Connected(standIn.Port);
+        form.Field<BackendJalteLio.BackendTeltanorEECendpoints>("teltanorNCP").SetResolution(0, 16);
+        form.Call("radioButtonParameters_CheckedChanged", null, EventArgs.Empty);
+        var view = form.Field<ParametersForm>("parametersForm");
+        try
+        {
+            view.Field<TextBox>("textBoxCatalogNumber").Text = "TLN-16B-F64";
+            Apply(view);
+            Assert.Equal("TLN-16B-F64", form.Field<Label>("labelCatalogNumberValue").Text);
+            Assert.Equal("16 [bit]", form.Field<Label>("labelResolutionValue").Text);
+        }
+        finally
+        {
+            Close(form);
+        }
+    }
+
+    [Fact]
     public void CatalogAndSerialNumberAreWrittenWhenTheSettingIsOn()
     {
         using var standIn = new StandIn();

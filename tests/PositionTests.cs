@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Globalization;
 using System.Windows.Forms;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 public class PositionTests
 {
@@ -80,6 +81,20 @@ public class PositionTests
             form.Call("DisconnectAll");
             File.Delete(file);
         }
+    }
+
+    [Fact]
+    public void BrowseFillsTheFolderBoxWithTheFolder()
+    {
+        using var view = new PositionForm();
+        view.Show();
+        // Browse shows the folder dialog and then the name of the file; both are answered OK.
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+        timer.Start();
+        view.Call("buttonBrowse_Click", null, EventArgs.Empty);
+        timer.Dispose();
+        Assert.Equal(view.Call("GetRecordingFolder"), view.Field<TextBox>("textBoxRecordedFolder").Text);
     }
 
     [Fact]

@@ -1,9 +1,10 @@
 /*
  * Rescales a form's sizes, positions and every nested control's font by the ratio of the requested
- * scale to the last one applied. That last scale lives in one static value shared by all forms.
+ * scale to the last one applied to that form.
  */
 using System;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace JalteLio
@@ -11,22 +12,26 @@ namespace JalteLio
     public static class AppScaler
     {
         /// <summary>
-        /// Holds the last scale applied through ScaleForm, and every form shares this one value.
+        /// Holds the last scale applied through ScaleForm to each form; a form not yet scaled is at 1.0.
         /// </summary>
-        public static float CurrentScale = 1.0f;
+        public static readonly ConditionalWeakTable<Form, float[]> CurrentScale = new ConditionalWeakTable<Form, float[]>();
 
         public static void ScaleForm(Form form, float scale)
         {
-            if (Math.Abs(scale - CurrentScale) < 0.001f)
+            float[] currentScale = CurrentScale.GetValue(form, f => new[] { 1.0f });
+            if (Math.Abs(scale - currentScale[0]) < 0.001f)
                 return; // no scaling needed
 
             // The factor is relative to the last scale: going from 1.0 to 1.5 gives 1.5, and going
             // back to 1.0 then gives about 0.667.
-            float factor = scale / CurrentScale;
-            CurrentScale = scale;
+            float factor = scale / currentScale[0];
+            currentScale[0] = scale;
 
             // Temporarily suspend layout to prevent visual glitches
             form.SuspendLayout();
+
+            // form.Scale scales the form's own size as well; the size adjusted below is the one before it.
+            Size size = form.Size;
 
             // Scale the form (adjusts sizes and positions only)
             form.Scale(new SizeF(factor, factor));
@@ -35,8 +40,8 @@ namespace JalteLio
             ScaleFonts(form.Controls, factor);
 
             // Adjust form size to match new scale
-            form.Width = (int)(form.Width * factor);
-            form.Height = (int)(form.Height * factor);
+            form.Width = (int)(size.Width * factor);
+            form.Height = (int)(size.Height * factor);
 
             // Resume layout
             form.ResumeLayout();
@@ -47,6 +52,10 @@ namespace JalteLio
         {
             foreach (Control c in controls)
             {
+                // Children first: a child that inherits its font still reads its parent's unscaled one.
+                if (c.Controls.Count > 0)
+                    ScaleFonts(c.Controls, factor);
+
                 try
                 {
                     // A new Font is built because a font's size cannot be changed in place; any
@@ -54,9 +63,6 @@ namespace JalteLio
                     c.Font = new Font(c.Font.FontFamily, c.Font.Size * factor, c.Font.Style);
                 }
                 catch { }
-
-                if (c.Controls.Count > 0)
-                    ScaleFonts(c.Controls, factor);
             }
         }
     }

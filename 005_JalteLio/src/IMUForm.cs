@@ -1271,8 +1271,9 @@ public class IMUForm : Form
         /// <summary>
         /// Stops all acquisition work. The flags are cleared first so every loop exits at its next
         /// check, and the device stop request is wrapped so that a failure there does not skip the
-        /// joins. Each live thread gets up to 500 ms to finish, 2 seconds at most in total. The
-        /// handles are then dropped, and the process priority and buttons are restored.
+        /// joins. Each live thread gets up to 500 ms to finish, and the recording thread as long as
+        /// its last pass takes. The handles are then dropped, and the process priority and buttons
+        /// are restored.
         /// </summary>
         internal void CleanUpIMU()
         {
@@ -1312,9 +1313,9 @@ public class IMUForm : Form
             }
             if (this.recordingThread != null && this.recordingThread.IsAlive)
             {
-                // The recording loop sleeps 1000 ms per pass, so this join can return while that
-                // thread is still asleep; it then ends after one more save pass.
-                this.recordingThread.Join(500);
+                // The recording loop sleeps 1000 ms per pass and ends after one more save pass; it
+                // is waited for, so a recording started next cannot find it still running.
+                this.recordingThread.Join();
             }
             //
             // Clear thread handles
@@ -1444,10 +1445,11 @@ public class IMUForm : Form
             }
             catch (Exception exc)
             {
-                // If resizing throws, the device is asked to stop sending and the exception text
-                // is shown.
+                // If resizing throws, the device is asked to stop sending, the exception text is
+                // shown and the batch, which does not fit, is dropped.
                 this.teltanorNCP.StopSendingIMUData();
                 MessageBox.Show(exc.Message);
+                return;
             }
             // i walks the decoded batch while j walks the store from its first free slot.
             for (int i = 0, j = this.totalNumberOfAccumulatedImuPackets; i < dataSamples.Length; i++, j++)
@@ -1551,8 +1553,8 @@ public class IMUForm : Form
         /// Builds, but does not start, the spectrum loop and stores it in fftGraphThread. Each pass
         /// sleeps for the refresh-rate value in milliseconds, picks a window of samples, computes
         /// the spectra on this worker thread and queues the drawing onto the UI thread. Both text
-        /// boxes are read every pass, so edits take effect on the next pass and must hold whole
-        /// numbers for Convert.ToInt32.
+        /// boxes are read every pass, so edits take effect on the next pass; text that is not a
+        /// whole number counts as the box's default.
         /// </summary>
         private void CreateFftThread()
         {
@@ -1560,15 +1562,17 @@ public class IMUForm : Form
             {
                 while (this.fftGraphThreadRunning)
                 {
-                    // The default text of 500 gives two refreshes per second.
-                    Thread.Sleep(Convert.ToInt32(this.textBoxRefreshRate.Text));
+                    // The default text of 500 gives two refreshes per second; while the box holds
+                    // no whole number, as while it is being retyped, that default is used.
+                    Thread.Sleep(int.TryParse(this.textBoxRefreshRate.Text, out int refreshRate) ? refreshRate : 500);
                     int startIdx = 0;
                     // "Show all accumulated data" uses every sample from index 0.
                     var numberOfImuPacketsForFftCalculation = this.totalNumberOfAccumulatedImuPackets;
                     if (this.radioButtonShowFftOfLastSeconds.Checked)
                     {
-                        // Window length in samples: the default 10 seconds gives 10 * 416 = 4,160.
-                        numberOfImuPacketsForFftCalculation = Convert.ToInt32(this.textBoxShowFftOfLastSeconds.Text) * samplingFrequency;
+                        // Window length in samples: the default 10 seconds, also used while the box
+                        // holds no whole number, gives 10 * 416 = 4,160.
+                        numberOfImuPacketsForFftCalculation = (int.TryParse(this.textBoxShowFftOfLastSeconds.Text, out int seconds) ? seconds : 10) * samplingFrequency;
                         if (this.totalNumberOfAccumulatedImuPackets > numberOfImuPacketsForFftCalculation)
                         {
                             // With 10,000 samples collected the window starts at 10,000 - 4,160 =
@@ -2063,10 +2067,10 @@ public class IMUForm : Form
                 // Lets the wait cursor appear before the blocking read of the whole file.
                 Application.DoEvents();
                 string[] recordedFileLines = File.ReadAllLines(recordedFileName);
-                if (this.bufferForAccumulatedImuData == null)
+                if (this.bufferForAccumulatedImuData == null || this.bufferForAccumulatedImuData.Length < recordedFileLines.Length - 1)
                 {
-                    // Sized for the whole file when it is larger than the usual capacity:
-                    // 3,000,001 lines give room for 3,000,000 samples.
+                    // Sized for the whole file when it is larger than the usual capacity or the
+                    // store in use: 3,000,001 lines give room for 3,000,000 samples.
                     this.bufferForAccumulatedImuData = new IMU_Data[Math.Max(recordedFileLines.Length - 1, initialMaxNumberOfImuPackets)];
                 }
                 else

@@ -126,10 +126,10 @@ namespace JalteLio
             var configFilePath = $@"{configFolder}\EECforTELTANOR.config";
 
             // Copying only when absent keeps any edits made to the shared copy across runs; the
-            // source path is relative, so it resolves against the current working directory.
+            // source is the config file in the program folder, whatever the working directory.
             if (!File.Exists(configFilePath))
             {
-                File.Copy(@"JalteLio.dll.config", configFilePath);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"JalteLio.dll.config"), configFilePath);
             }
 
             /* It overrides the default configuration behavior of looking at the config file within the program
@@ -943,8 +943,8 @@ namespace JalteLio
         }
 
         /// <summary>
-        /// Stops every view's background work, then closes the link; called by Connect, Disconnect
-        /// and window close.
+        /// Stops every view's background work, then closes the link and locks the view buttons until
+        /// the next good connect; called by Connect, Disconnect and window close.
         /// </summary>
         private void DisconnectAll()
         {
@@ -961,6 +961,11 @@ namespace JalteLio
 
             // Runs last, after all views have been told to stop using the shared backend.
             this.teltanorNCP.Disconnect();            
+            radioButtonPosition.Enabled = false;
+            radioButtonInstallationValidation.Enabled = false;
+            radioButtonNoise.Enabled = false;
+            radioButtonIMU.Enabled = false;
+            radioButtonParameters.Enabled = false;
         }
 
         /// <summary>
@@ -981,12 +986,12 @@ namespace JalteLio
                 return;
             }
 
-            blur.Hide();
+            blur.Close();
         }
 
         /// <summary>
-        /// The overlay stays up while the modal About dialog is open and is hidden once the dialog
-        /// returns.
+        /// The overlay stays up while the modal About dialog is open; both are closed once the
+        /// dialog returns.
         /// </summary>
         private void ShowAboutDlg()
         {
@@ -999,7 +1004,8 @@ namespace JalteLio
 
             blur.Show();
             about.ShowDialog();
-            blur.Hide();
+            about.Dispose();
+            blur.Close();
         }
 
         /// <summary>

@@ -664,12 +664,22 @@ namespace JalteLio
 
             this.startButton.Enabled = false;
             this.stopButton.Enabled = true;
-            rollingBuffer.Clear();
+            lock (rollingBuffer)
+                rollingBuffer.Clear();
             timeWindowSec = (int)timeWindowNumeric.Value;
             renderTimer.Start();
             // Task.Run moves the blocking read loop off the UI thread; the awaited task completes
-            // only after cancellation ends the loop.
-            await Task.Run(() => CollectSamplesLoop(cts.Token));
+            // only after cancellation ends the loop, or when a read throws: that stops the run and
+            // shows the error.
+            try
+            {
+                await Task.Run(() => CollectSamplesLoop(cts.Token));
+            }
+            catch (Exception ex)
+            {
+                StopNoiseTest();
+                MessageBox.Show(ex.Message, Globals.ApplicationName + " Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void startButton_Click(object sender, EventArgs e)

@@ -360,7 +360,7 @@ namespace JalteLio
 
             // Builds the ten entries from "17 [bit]" (i = 0) to "26 [bit]" (i = 9) and selects the
             // one matching the device value, e.g. a device resolution of 20 selects index 3. A
-            // value outside 17 to 26 leaves nothing selected.
+            // value outside 17 to 26 selects nothing and is shown as the combo's text.
             for (int i = 0; i <= 9; i++)
             {
                 string tmpBitStr = (i + 17).ToString() + " [bit]";
@@ -370,6 +370,8 @@ namespace JalteLio
                     comboBoxResolution.SelectedIndex = i;
                 }
             }
+            if (comboBoxResolution.SelectedIndex < 0)
+                comboBoxResolution.Text = resolution;
 
             // The item order must match the ProtocolType values, because the enum is used directly
             // as the index below and the combo index is later sent to the device as the protocol
@@ -562,7 +564,7 @@ namespace JalteLio
 
             // The list is cleared and rebuilt so the ten entries are not added again on top of
             // those from Load. The saved resolution is matched the same way, e.g. 24 selects "24
-            // [bit]" at index 7.
+            // [bit]" at index 7, and one outside the list is shown as the combo's text.
             comboBoxResolution.Items.Clear();
             for (int i = 0; i <= 9; i++)
             {
@@ -573,6 +575,8 @@ namespace JalteLio
                     comboBoxResolution.SelectedIndex = i;
                 }
             }
+            if (comboBoxResolution.SelectedIndex < 0)
+                comboBoxResolution.Text = retvalue.Resolution.ToString() + " [bit]";
 
             // The protocol is matched by name rather than by index. An unknown protocol value
             // leaves the current selection as it was.

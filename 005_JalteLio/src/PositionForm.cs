@@ -597,7 +597,7 @@ namespace JalteLio
                 {
                     String fileName = "Position_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + "csv";
                     String folder = openFileDialog.SelectedPath + "\\" + fileName;
-                    textBoxRecordedFolder.Text = folder;
+                    textBoxRecordedFolder.Text = openFileDialog.SelectedPath;
                     MessageBox.Show("Recording File: \n\n" + folder, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
