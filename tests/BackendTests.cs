@@ -64,7 +64,7 @@ public class BackendTests
     }
 
     [Fact]
-    public async Task ReadsFailWhenTheEncoderDoesNotAnswer()
+    public void ReadsFailWhenTheEncoderDoesNotAnswer()
     {
         // Each protocol's encoder stays silent to the other protocol's requests.
         using var teltanor = new StandIn();
@@ -73,9 +73,11 @@ public class BackendTests
         backend.SetNCP(NCPTYPE.QUADRO_NCP);
         Assert.False(backend.Connect(teltanor.Port));
         Assert.False(backend.GetPositionAndCounts(out _, out _, 19, PositionUnit.Degree));
-        var step = Task.Run(() => ((BusinessLogicLayer.INCP)backend.Call("GetNcpFactory").Call("GetNCPInstance")).RunCalibrationStep(AutoCalibrationStateEnums.FirstCoarse));
-        Assert.Same(step, await Task.WhenAny(step, Task.Delay(15000)));
-        Assert.False((await step).Result);
+        Shared.Dtos.AutoCalibrationDto step = null;
+        var calibration = new Thread(() => step = ((BusinessLogicLayer.INCP)backend.Call("GetNcpFactory").Call("GetNCPInstance")).RunCalibrationStep(AutoCalibrationStateEnums.FirstCoarse)) { IsBackground = true };
+        calibration.Start();
+        Assert.True(calibration.Join(15000));
+        Assert.False(step.Result);
         backend.Disconnect();
 
         backend.SetNCP(NCPTYPE.TELTANOR_NCP);
