@@ -43,9 +43,10 @@ public class CalibrationTests
             Run(form);
             foreach (var channel in new[] { "fine", "coarse" })
             {
-                // The encoder subtracts the offsets, so each new offset is the old one (0) plus the centre.
-                Assert.Equal(Math.Round(centres[channel].Sine), Value(form, channel, "SineOffset"));
-                Assert.Equal(Math.Round(centres[channel].Cosine), Value(form, channel, "CosineOffset"));
+                // The encoder subtracts the offsets, so each new offset is the old one (0) plus the centre,
+                // rounded from the full value while the view shows the centre to one decimal.
+                Assert.InRange(Value(form, channel, "SineOffset") - centres[channel].Sine, -0.6, 0.6);
+                Assert.InRange(Value(form, channel, "CosineOffset") - centres[channel].Cosine, -0.6, 0.6);
                 Assert.InRange(Math.Abs(Value(form, channel, "CentreSine")) + Math.Abs(Value(form, channel, "CentreCosine")), 0, 20);
             }
         }
