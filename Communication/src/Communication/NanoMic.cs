@@ -115,14 +115,14 @@ namespace Communication
 
         public void SetEncoderPower(bool on)
         {
-            NanoMicParameters p = new NanoMicParameters { new NanoMicParameter(6, on ? 1 : 0) };
+            NanoMicParameters p = new NanoMicParameters { new NanoMicParameter((int)NanoMic_Parameters.uut_power_on_off, on ? 1 : 0) };
             WriteParameters(p);
             ApplyChanges();
         }
 
         public void SetExternalPowerMode()
         {
-            NanoMicParameters p = new NanoMicParameters { new NanoMicParameter(4, 1) };
+            NanoMicParameters p = new NanoMicParameters { new NanoMicParameter((int)NanoMic_Parameters.uut_power_internal_external, 1) };
             WriteParameters(p);
             ApplyChanges();
         }
@@ -130,14 +130,14 @@ namespace Communication
         public bool GetEncoderPower()
         {
             NanoMicParameters p;
-            ReadParameters(1, 6, out p);
+            ReadParameters(1, (int)NanoMic_Parameters.uut_power_on_off, out p);
             return (p[0].ValueAsInt != 0);
         }
 
         public bool GetExternalPowerMode()
         {
             NanoMicParameters p;
-            ReadParameters(1, 4, out p);
+            ReadParameters(1, (int)NanoMic_Parameters.uut_power_internal_external, out p);
             return (p[0].ValueAsInt != 0);
         }
 
