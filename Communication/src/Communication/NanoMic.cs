@@ -264,8 +264,8 @@ namespace Communication
         {
             int i = 0;
             byte[] FullPayload = new byte[SizeInByts_MICTypeCommand + SizeInByts_Length + SizeInByts_Command + PayloadLength];
-            FullPayload[i++] = (byte)(0xB2);
-            byte[] DataLength = BitConverter.GetBytes((int)(PayloadLength + SizeInByts_Command));
+            FullPayload[i++] = 0xB2;
+            byte[] DataLength = BitConverter.GetBytes(PayloadLength + SizeInByts_Command);
             if (BitConverter.IsLittleEndian) Array.Reverse(DataLength);
             DataLength.CopyTo(FullPayload, i);
             i += DataLength.Length;
@@ -278,13 +278,13 @@ namespace Communication
         {
             if (Header.Length < (SizeInByts_MICTypeCommand + SizeInByts_Length + SizeInByts_Command + SizeInByts_RecievedStatus)) return null;
             NanoMicCommandHeader parsedHeader = new NanoMicCommandHeader();
-            parsedHeader.Value_MICTypeCommand = (int)Header[0];
+            parsedHeader.Value_MICTypeCommand = Header[0];
             byte[] dataLen = { Header[1], Header[2], Header[3], Header[4] };
             if (BitConverter.IsLittleEndian) Array.Reverse(dataLen);
             parsedHeader.Value_Length = BitConverter.ToInt32(dataLen, 0);
             parsedHeader.Value_DataLength = parsedHeader.Value_Length - SizeInByts_Command - SizeInByts_RecievedStatus;
-            parsedHeader.Value_Command = (int)Header[5];
-            parsedHeader.Value_RecievedStatus = (int)Header[6];
+            parsedHeader.Value_Command = Header[5];
+            parsedHeader.Value_RecievedStatus = Header[6];
             return parsedHeader;
         }
 
