@@ -159,8 +159,8 @@ namespace Communication
                     if (BitConverter.IsLittleEndian) Array.Reverse(idx);
                     idx.CopyTo(payload, 2);
 
-                    NanoMicCommandHeader tmpHeader = new NanoMicCommandHeader();
-                    byte[] cmd = tmpHeader.generateCommand(NanoMic_Commands.ReadParameters, payload, payload.Length);
+                    NanoMicCommandHeader commandHeader = new NanoMicCommandHeader();
+                    byte[] cmd = commandHeader.generateCommand(NanoMic_Commands.ReadParameters, payload, payload.Length);
                     serialPortHandle.Port.Write(cmd, 0, cmd.Length);
 
                     int expectedSize = (numberOfParametersToRead * 4) + 7;
@@ -171,7 +171,7 @@ namespace Communication
                     if (bytesRead < 7)
                         throw new System.IO.IOException("Incomplete NanoMIC header received.");
 
-                    NanoMicCommandHeader parsedHeader = tmpHeader.parseHeader(response);
+                    NanoMicCommandHeader parsedHeader = commandHeader.parseHeader(response);
                     if (parsedHeader.Value_Status != NanoMic_ReturnStatus.HOST_NCP_SUCCESS)
                         throw new Exception($"NanoMIC returned error status: {parsedHeader.Value_Status}");
 
