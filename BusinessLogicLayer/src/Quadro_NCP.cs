@@ -52,15 +52,15 @@ namespace BusinessLogicLayer
             // Catalog Letter - 4 characters
             for (int i = 0; i < 4; i++)
             {
-                int val = ReadParameter((byte)(70 + i)) ?? 0;
+                int val = ReadParameter((byte)(ParameterId.EncoderTypeByString1 + i)) ?? 0;
                 if (val != 0)
                 {
                     var str = NumToString((uint)val);
                     parts.Add(str);
                 }
             }
-            int val1 = ReadParameter(80) ?? 0;
-            int val2 = ReadParameter(81) ?? 0;
+            int val1 = ReadParameter((byte)ParameterId.CatalogPostfix1) ?? 0;
+            int val2 = ReadParameter((byte)ParameterId.CatalogPostfix2) ?? 0;
 
             if (val1 != 0)
             {
@@ -85,7 +85,7 @@ namespace BusinessLogicLayer
             var chars = new int[4];
             for (int i = 0; i < 4; i++)
             {
-                chars[i] = ReadParameter((byte)(34 + i)) ?? 0;
+                chars[i] = ReadParameter((byte)(ParameterId.SerialNumberByString1 + i)) ?? 0;
             }
             if (chars[0] == 0)
             {
@@ -106,7 +106,7 @@ namespace BusinessLogicLayer
 
         public int GetReverseRotation()
         {
-            var val = ReadParameter(15);
+            var val = ReadParameter((byte)ParameterId.ReverseRotation);
 
             if (val == null)
                 throw new InvalidOperationException("ReverseRotation parameter not found.");
@@ -116,7 +116,7 @@ namespace BusinessLogicLayer
 
        public bool SetReverseRotation(int reverseRotation)
         {
-            return WriteParameter(15, reverseRotation);
+            return WriteParameter((byte)ParameterId.ReverseRotation, reverseRotation);
         }
 
 
@@ -140,7 +140,7 @@ namespace BusinessLogicLayer
         {
             if (fineECR == 0)
             {
-                fineECR = ReadParameter(5) ?? 0;
+                fineECR = ReadParameter((byte)ParameterId.NumberOfFineECR) ?? 0;
                 if (fineECR == 0)
                 {
                     return "0";
@@ -148,7 +148,7 @@ namespace BusinessLogicLayer
             }            
             if ((outputRes < 0) || encoderWasUpdated)
             {
-                outputRes = ReadParameter(9) ?? -1;
+                outputRes = ReadParameter((byte)ParameterId.OutputResolution) ?? -1;
                 if (outputRes < 0)
                 {
                     return "0";
@@ -171,7 +171,7 @@ namespace BusinessLogicLayer
 
             if ((specialFlags < 0) || encoderWasUpdated)
             {
-                specialFlags = ReadParameter(65) ?? -1;
+                specialFlags = ReadParameter((byte)ParameterId.SpecialFlagsForOblenix) ?? -1;
             }
           
             if (specialFlags > 0)
@@ -199,7 +199,7 @@ namespace BusinessLogicLayer
         {
             if (fineECR == 0)
             {
-                fineECR = ReadParameter(5) ?? 0;
+                fineECR = ReadParameter((byte)ParameterId.NumberOfFineECR) ?? 0;
                 if (fineECR == 0)
                 {
                     return 0;
@@ -207,7 +207,7 @@ namespace BusinessLogicLayer
             }
             if ((outputRes < 0) || encoderWasUpdated)
             {
-                outputRes = ReadParameter(9) ?? -1;
+                outputRes = ReadParameter((byte)ParameterId.OutputResolution) ?? -1;
                 if (outputRes < 0)
                 {
                     return 0;
@@ -230,7 +230,7 @@ namespace BusinessLogicLayer
 
             if ((specialFlags < 0) || encoderWasUpdated)
             {
-                specialFlags = ReadParameter(65) ?? -1;
+                specialFlags = ReadParameter((byte)ParameterId.SpecialFlagsForOblenix) ?? -1;
             }
 
             if (specialFlags > 0)
@@ -619,7 +619,7 @@ namespace BusinessLogicLayer
         private bool GetPotentiometerComponent(int bitShift, out int component)
         {
                 component = 0;
-            int? total = ReadParameter(0x42);
+            int? total = ReadParameter((byte)ParameterId.PotentiometerValues);
             if (total == null)
             {
                 return false;
@@ -739,7 +739,7 @@ namespace BusinessLogicLayer
         public bool GetFirmwareRevision(out int fwRevision)
         {
             fwRevision = 0;
-            var t = ReadParameter(69);
+            var t = ReadParameter((byte)ParameterId.FWRevision);
             if (!t.HasValue)
             {
                 return false;
@@ -1115,34 +1115,34 @@ namespace BusinessLogicLayer
             List<ParameterModel> parameters = [];
             int temp = 0;
 
-            temp = ReadParameter(3) ?? 0;
+            temp = ReadParameter((byte)ParameterId.FineSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Fine Sine Offset", Value = temp });
             }
-            temp = ReadParameter(4) ?? 0;
+            temp = ReadParameter((byte)ParameterId.FineCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Fine Cosine Offset", Value = temp });
             }
 
-            temp = ReadParameter(40) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MediumSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Medium Sine Offset", Value = temp });
             }
-            temp = ReadParameter(41) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MediumCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Medium Cosine Offset", Value = temp });
             }
 
-            temp = ReadParameter(0) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CoarseSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Coarse Sine Offset", Value = temp });
             }
-            temp = ReadParameter(1) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CoarseCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Coarse Cosine Offset", Value = temp });
@@ -1157,13 +1157,13 @@ namespace BusinessLogicLayer
 
 
 
-            temp = ReadParameter(6) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CAA) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "CAA", Value = temp });
             }
 
-            temp = ReadParameter(42) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MAA) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "MAA", Value = temp });
@@ -1174,7 +1174,7 @@ namespace BusinessLogicLayer
 
         public int GetCoarseCosineOffset() 
         {
-            return ReadParameter(1)??0;
+            return ReadParameter((byte)ParameterId.CoarseCosOffset)??0;
         }
 
         public int GetCoarseSineOffset()
