@@ -59,16 +59,16 @@ namespace BusinessLogicLayer
                     parts.Add(str);
                 }
             }
-            int val1 = ReadParameter((byte)ParameterId.CatalogPostfix1) ?? 0;
-            int val2 = ReadParameter((byte)ParameterId.CatalogPostfix2) ?? 0;
+            int catalogPostfix1 = ReadParameter((byte)ParameterId.CatalogPostfix1) ?? 0;
+            int catalogPostfix2 = ReadParameter((byte)ParameterId.CatalogPostfix2) ?? 0;
 
-            if (val1 != 0)
+            if (catalogPostfix1 != 0)
             {
-                parts.Add(NumToString((uint)val1));
+                parts.Add(NumToString((uint)catalogPostfix1));
             }
-            if (val2 != 0)
+            if (catalogPostfix2 != 0)
             {
-                parts.Add(NumToString((uint)val2));
+                parts.Add(NumToString((uint)catalogPostfix2));
             }
 
             return string.Join("-", parts);
