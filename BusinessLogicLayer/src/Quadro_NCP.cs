@@ -739,13 +739,13 @@ namespace BusinessLogicLayer
         public bool GetFirmwareRevision(out int fwRevision)
         {
             fwRevision = 0;
-            var t = ReadParameter((byte)ParameterId.FWRevision);
-            if (!t.HasValue)
+            var revision = ReadParameter((byte)ParameterId.FWRevision);
+            if (!revision.HasValue)
             {
                 return false;
             }
 
-            fwRevision = (int)t;
+            fwRevision = (int)revision;
             return true;
         }
 
