@@ -1057,12 +1057,12 @@ namespace BusinessLogicLayer
 
         public AutoCalibrationDto RunCalibrationStep(AutoCalibrationStateEnums step)
         {
-            var v = SendSubCommand_0x01(step, out string errotStr);
-            if (v == AutoCalibrationStatusEnums.ReceivedOK_AND_ExecutionSuccess)
+            var status = SendSubCommand_0x01(step, out string errotStr);
+            if (status == AutoCalibrationStatusEnums.ReceivedOK_AND_ExecutionSuccess)
             {
                 return new AutoCalibrationDto(true, "");
             }
-            return new AutoCalibrationDto(false, v.ToString());
+            return new AutoCalibrationDto(false, status.ToString());
         }
 
         private AutoCalibrationStatusEnums SendSubCommand_0x01(AutoCalibrationStateEnums step, out string errorStr)
