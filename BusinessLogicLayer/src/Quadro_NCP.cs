@@ -916,10 +916,10 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            List<byte> commandTmp = [0xB0, 0x13, 0x58, 0x37, 0x25, (byte)mode];
-            commandTmp.Add(CalcXorChecksum(commandTmp.ToArray()));
+            List<byte> commandBuffer = [0xB0, 0x13, 0x58, 0x37, 0x25, (byte)mode];
+            commandBuffer.Add(CalcXorChecksum(commandBuffer.ToArray()));
 
-            byte[] command = [.. commandTmp];
+            byte[] command = [.. commandBuffer];
             bool acknowledged = false;
 
             for (int attempt = 1; attempt <= maxRetries; attempt++)
