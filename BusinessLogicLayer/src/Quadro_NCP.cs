@@ -338,9 +338,7 @@ namespace BusinessLogicLayer
 
         public List<PositionPointModel> GetPositionsPointList()
         {
-            var positions = new List<PositionPointModel>();
-
-            return positions;
+            return new List<PositionPointModel>();
         }
 
         public bool Connect(string portName)
@@ -597,9 +595,8 @@ namespace BusinessLogicLayer
             {
                 return default(double);
             }
-            byte one = response[2];
 
-            return Convert.ToDouble((UInt16)((response[3] << 8) | one) );
+            return Convert.ToDouble((UInt16)((response[3] << 8) | response[2]) );
         }
 
         public bool GetFinePotentiometerValue(out int potentiometerValue)
@@ -967,7 +964,7 @@ namespace BusinessLogicLayer
             extCommandBase = AppendChecksum(extCommandBase);
 
             connection.SendPacket(extCommandBase);
-            byte[] response1 = connection.ReceivePacket(1000);
+            connection.ReceivePacket(1000);
             
             ReadErrorFlags(out ErrorBits errors);
             Thread.Sleep(100);
@@ -1020,9 +1017,8 @@ namespace BusinessLogicLayer
             {
                 throw new InvalidOperationException("No connection established.");
             }
-            byte[] temp = [0xB0, 0x0F];
             // Command: [0xB0, 0x0F, XOR checksum]
-            byte[] command = AppendChecksum(temp);
+            byte[] command = AppendChecksum([0xB0, 0x0F]);
 
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);

@@ -642,9 +642,7 @@ namespace BusinessLogicLayer
 
             // Parse the returned status or value
             int parsedStatus;
-            bool res = SendRequestAndParseResponse(REQUEST_WRITE_PARAMETERS, payload, out parsedStatus);
-
-            return res;
+            return SendRequestAndParseResponse(REQUEST_WRITE_PARAMETERS, payload, out parsedStatus);
         }
 
         public ExecutionResult ReadBuffer(ushort bufferId, ushort startAddress, ushort length, out byte[] bufferData)
