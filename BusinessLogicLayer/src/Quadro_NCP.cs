@@ -1073,7 +1073,7 @@ namespace BusinessLogicLayer
             errorStr = "";
             byte[] response = new byte[100];
 
-            byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, (byte)1, (byte)step]); //Length
+            byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, 1, (byte)step]); //Length
 
             const int maxRetries = 4;
             bool isFound = false;

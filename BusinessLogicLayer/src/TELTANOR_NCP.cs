@@ -326,7 +326,7 @@ namespace BusinessLogicLayer
             GetFirmwareVersion(out fwVersion, out fwRevision);
             if (fwVersion >= 100)
             {
-                fw = (((double)(fwVersion / 10)).ToString() + "." + fwRevision.ToString());
+                fw = ((fwVersion / 10).ToString() + "." + fwRevision.ToString());
             }
             else
             {
@@ -675,7 +675,7 @@ namespace BusinessLogicLayer
             try 
             {
                 // Receive the response packet with the expected buffer size
-                byte[] responsePacket = connection.ReceiveLargePacket((int)length);
+                byte[] responsePacket = connection.ReceiveLargePacket(length);
                 
                 // Basic validation of response
                 if (responsePacket.Length >= 5 + length && 
@@ -683,7 +683,7 @@ namespace BusinessLogicLayer
                 {
                     // Extract the buffer data from the response
                     bufferData = new byte[length];
-                    Array.Copy(responsePacket, 5, bufferData, 0, (int)length);
+                    Array.Copy(responsePacket, 5, bufferData, 0, length);
                     return ExecutionResult.Success;
                 }
             }
