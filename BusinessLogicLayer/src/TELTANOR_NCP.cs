@@ -247,7 +247,7 @@ namespace BusinessLogicLayer
 
             List<int> data = new List<int> { protocolType };
 
-            return this.WriteParameters((0x2 << 8) | 0x4, data);        
+            return this.WriteParameters(ParameterAddress.ENCODER_PROTOCOL, data);        
         }
 
         private int GetResolution()
@@ -302,7 +302,7 @@ namespace BusinessLogicLayer
 
             byte[] resBytes;
             byte[] request;
-            if (protocolType == 2)
+            if (protocolType == (int)ProtocolType.AqB)
             {
                 resBytes = BitConverter.GetBytes((Math.Abs(resolution - 26)));
                 request = new byte[] { 0x02, 0x00, 0x00, 0x01, resBytes[3], resBytes[2], resBytes[1], resBytes[0] };
@@ -809,7 +809,7 @@ namespace BusinessLogicLayer
 
         public bool SwitchToSSI()
         {
-            return SetProtocol(0);
+            return SetProtocol((int)ProtocolType.SSI);
         }
 
         public bool SaveParamsToFlash()
