@@ -122,7 +122,7 @@ namespace BusinessLogicLayer
 
         public bool SetSerialNumber(string serialNumberStr)
         {
-            return true; ;
+            return true;
         }
 
         public ProtocolType GetProtocol()
