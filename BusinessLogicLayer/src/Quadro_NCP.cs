@@ -52,23 +52,23 @@ namespace BusinessLogicLayer
             // Catalog Letter - 4 characters
             for (int i = 0; i < 4; i++)
             {
-                int val = ReadParameter((byte)(70 + i)) ?? 0;
+                int val = ReadParameter((byte)(ParameterId.EncoderTypeByString1 + i)) ?? 0;
                 if (val != 0)
                 {
                     var str = NumToString((uint)val);
                     parts.Add(str);
                 }
             }
-            int val1 = ReadParameter(80) ?? 0;
-            int val2 = ReadParameter(81) ?? 0;
+            int catalogPostfix1 = ReadParameter((byte)ParameterId.CatalogPostfix1) ?? 0;
+            int catalogPostfix2 = ReadParameter((byte)ParameterId.CatalogPostfix2) ?? 0;
 
-            if (val1 != 0)
+            if (catalogPostfix1 != 0)
             {
-                parts.Add(NumToString((uint)val1));
+                parts.Add(NumToString((uint)catalogPostfix1));
             }
-            if (val2 != 0)
+            if (catalogPostfix2 != 0)
             {
-                parts.Add(NumToString((uint)val2));
+                parts.Add(NumToString((uint)catalogPostfix2));
             }
 
             return string.Join("-", parts);
@@ -85,7 +85,7 @@ namespace BusinessLogicLayer
             var chars = new int[4];
             for (int i = 0; i < 4; i++)
             {
-                chars[i] = ReadParameter((byte)(34 + i)) ?? 0;
+                chars[i] = ReadParameter((byte)(ParameterId.SerialNumberByString1 + i)) ?? 0;
             }
             if (chars[0] == 0)
             {
@@ -106,7 +106,7 @@ namespace BusinessLogicLayer
 
         public int GetReverseRotation()
         {
-            var val = ReadParameter(15);
+            var val = ReadParameter((byte)ParameterId.ReverseRotation);
 
             if (val == null)
                 throw new InvalidOperationException("ReverseRotation parameter not found.");
@@ -116,13 +116,13 @@ namespace BusinessLogicLayer
 
        public bool SetReverseRotation(int reverseRotation)
         {
-            return WriteParameter(15, reverseRotation);
+            return WriteParameter((byte)ParameterId.ReverseRotation, reverseRotation);
         }
 
 
         public bool SetSerialNumber(string serialNumberStr)
         {
-            return true; ;
+            return true;
         }
 
         public ProtocolType GetProtocol()
@@ -140,7 +140,7 @@ namespace BusinessLogicLayer
         {
             if (fineECR == 0)
             {
-                fineECR = ReadParameter(5) ?? 0;
+                fineECR = ReadParameter((byte)ParameterId.NumberOfFineECR) ?? 0;
                 if (fineECR == 0)
                 {
                     return "0";
@@ -148,7 +148,7 @@ namespace BusinessLogicLayer
             }            
             if ((outputRes < 0) || encoderWasUpdated)
             {
-                outputRes = ReadParameter(9) ?? -1;
+                outputRes = ReadParameter((byte)ParameterId.OutputResolution) ?? -1;
                 if (outputRes < 0)
                 {
                     return "0";
@@ -171,7 +171,7 @@ namespace BusinessLogicLayer
 
             if ((specialFlags < 0) || encoderWasUpdated)
             {
-                specialFlags = ReadParameter(65) ?? -1;
+                specialFlags = ReadParameter((byte)ParameterId.SpecialFlagsForOblenix) ?? -1;
             }
           
             if (specialFlags > 0)
@@ -199,7 +199,7 @@ namespace BusinessLogicLayer
         {
             if (fineECR == 0)
             {
-                fineECR = ReadParameter(5) ?? 0;
+                fineECR = ReadParameter((byte)ParameterId.NumberOfFineECR) ?? 0;
                 if (fineECR == 0)
                 {
                     return 0;
@@ -207,7 +207,7 @@ namespace BusinessLogicLayer
             }
             if ((outputRes < 0) || encoderWasUpdated)
             {
-                outputRes = ReadParameter(9) ?? -1;
+                outputRes = ReadParameter((byte)ParameterId.OutputResolution) ?? -1;
                 if (outputRes < 0)
                 {
                     return 0;
@@ -230,7 +230,7 @@ namespace BusinessLogicLayer
 
             if ((specialFlags < 0) || encoderWasUpdated)
             {
-                specialFlags = ReadParameter(65) ?? -1;
+                specialFlags = ReadParameter((byte)ParameterId.SpecialFlagsForOblenix) ?? -1;
             }
 
             if (specialFlags > 0)
@@ -338,9 +338,7 @@ namespace BusinessLogicLayer
 
         public List<PositionPointModel> GetPositionsPointList()
         {
-            var positions = new List<PositionPointModel>();
-
-            return positions;
+            return new List<PositionPointModel>();
         }
 
         public bool Connect(string portName)
@@ -597,9 +595,8 @@ namespace BusinessLogicLayer
             {
                 return default(double);
             }
-            byte one = response[2];
 
-            return Convert.ToDouble((UInt16)((response[3] << 8) | one) );
+            return Convert.ToDouble((UInt16)((response[3] << 8) | response[2]) );
         }
 
         public bool GetFinePotentiometerValue(out int potentiometerValue)
@@ -619,7 +616,7 @@ namespace BusinessLogicLayer
         private bool GetPotentiometerComponent(int bitShift, out int component)
         {
                 component = 0;
-            int? total = ReadParameter(0x42);
+            int? total = ReadParameter((byte)ParameterId.PotentiometerValues);
             if (total == null)
             {
                 return false;
@@ -739,13 +736,13 @@ namespace BusinessLogicLayer
         public bool GetFirmwareRevision(out int fwRevision)
         {
             fwRevision = 0;
-            var t = ReadParameter(69);
-            if (!t.HasValue)
+            var revision = ReadParameter((byte)ParameterId.FWRevision);
+            if (!revision.HasValue)
             {
                 return false;
             }
 
-            fwRevision = (int)t;
+            fwRevision = (int)revision;
             return true;
         }
 
@@ -916,10 +913,10 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            List<byte> commandTmp = [0xB0, 0x13, 0x58, 0x37, 0x25, (byte)mode];
-            commandTmp.Add(CalcXorChecksum(commandTmp.ToArray()));
+            List<byte> commandBuffer = [0xB0, 0x13, 0x58, 0x37, 0x25, (byte)mode];
+            commandBuffer.Add(CalcXorChecksum(commandBuffer.ToArray()));
 
-            byte[] command = [.. commandTmp];
+            byte[] command = [.. commandBuffer];
             bool acknowledged = false;
 
             for (int attempt = 1; attempt <= maxRetries; attempt++)
@@ -967,7 +964,7 @@ namespace BusinessLogicLayer
             extCommandBase = AppendChecksum(extCommandBase);
 
             connection.SendPacket(extCommandBase);
-            byte[] response1 = connection.ReceivePacket(1000);
+            connection.ReceivePacket(1000);
             
             ReadErrorFlags(out ErrorBits errors);
             Thread.Sleep(100);
@@ -1020,9 +1017,8 @@ namespace BusinessLogicLayer
             {
                 throw new InvalidOperationException("No connection established.");
             }
-            byte[] temp = [0xB0, 0x0F];
             // Command: [0xB0, 0x0F, XOR checksum]
-            byte[] command = AppendChecksum(temp);
+            byte[] command = AppendChecksum([0xB0, 0x0F]);
 
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
@@ -1057,12 +1053,12 @@ namespace BusinessLogicLayer
 
         public AutoCalibrationDto RunCalibrationStep(AutoCalibrationStateEnums step)
         {
-            var v = SendSubCommand_0x01(step, out string errotStr);
-            if (v == AutoCalibrationStatusEnums.ReceivedOK_AND_ExecutionSuccess)
+            var status = SendSubCommand_0x01(step, out string errotStr);
+            if (status == AutoCalibrationStatusEnums.ReceivedOK_AND_ExecutionSuccess)
             {
                 return new AutoCalibrationDto(true, "");
             }
-            return new AutoCalibrationDto(false, v.ToString());
+            return new AutoCalibrationDto(false, status.ToString());
         }
 
         private AutoCalibrationStatusEnums SendSubCommand_0x01(AutoCalibrationStateEnums step, out string errorStr)
@@ -1077,7 +1073,7 @@ namespace BusinessLogicLayer
             errorStr = "";
             byte[] response = new byte[100];
 
-            byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, (byte)1, (byte)step]); //Length
+            byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, 1, (byte)step]); //Length
 
             const int maxRetries = 4;
             bool isFound = false;
@@ -1115,34 +1111,34 @@ namespace BusinessLogicLayer
             List<ParameterModel> parameters = [];
             int temp = 0;
 
-            temp = ReadParameter(3) ?? 0;
+            temp = ReadParameter((byte)ParameterId.FineSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Fine Sine Offset", Value = temp });
             }
-            temp = ReadParameter(4) ?? 0;
+            temp = ReadParameter((byte)ParameterId.FineCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Fine Cosine Offset", Value = temp });
             }
 
-            temp = ReadParameter(40) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MediumSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Medium Sine Offset", Value = temp });
             }
-            temp = ReadParameter(41) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MediumCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Medium Cosine Offset", Value = temp });
             }
 
-            temp = ReadParameter(0) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CoarseSinOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Coarse Sine Offset", Value = temp });
             }
-            temp = ReadParameter(1) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CoarseCosOffset) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "Coarse Cosine Offset", Value = temp });
@@ -1157,13 +1153,13 @@ namespace BusinessLogicLayer
 
 
 
-            temp = ReadParameter(6) ?? 0;
+            temp = ReadParameter((byte)ParameterId.CAA) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "CAA", Value = temp });
             }
 
-            temp = ReadParameter(42) ?? 0;
+            temp = ReadParameter((byte)ParameterId.MAA) ?? 0;
             if (temp != 0)
             {
                 parameters.Add(new ParameterModel { Name = "MAA", Value = temp });
@@ -1174,7 +1170,7 @@ namespace BusinessLogicLayer
 
         public int GetCoarseCosineOffset() 
         {
-            return ReadParameter(1)??0;
+            return ReadParameter((byte)ParameterId.CoarseCosOffset)??0;
         }
 
         public int GetCoarseSineOffset()

@@ -247,7 +247,7 @@ namespace BusinessLogicLayer
 
             List<int> data = new List<int> { protocolType };
 
-            return this.WriteParameters((0x2 << 8) | 0x4, data);        
+            return this.WriteParameters(ParameterAddress.ENCODER_PROTOCOL, data);        
         }
 
         private int GetResolution()
@@ -302,7 +302,7 @@ namespace BusinessLogicLayer
 
             byte[] resBytes;
             byte[] request;
-            if (protocolType == 2)
+            if (protocolType == (int)ProtocolType.AqB)
             {
                 resBytes = BitConverter.GetBytes((Math.Abs(resolution - 26)));
                 request = new byte[] { 0x02, 0x00, 0x00, 0x01, resBytes[3], resBytes[2], resBytes[1], resBytes[0] };
@@ -326,7 +326,7 @@ namespace BusinessLogicLayer
             GetFirmwareVersion(out fwVersion, out fwRevision);
             if (fwVersion >= 100)
             {
-                fw = (((double)(fwVersion / 10)).ToString() + "." + fwRevision.ToString());
+                fw = ((fwVersion / 10).ToString() + "." + fwRevision.ToString());
             }
             else
             {
@@ -642,9 +642,7 @@ namespace BusinessLogicLayer
 
             // Parse the returned status or value
             int parsedStatus;
-            bool res = SendRequestAndParseResponse(REQUEST_WRITE_PARAMETERS, payload, out parsedStatus);
-
-            return res;
+            return SendRequestAndParseResponse(REQUEST_WRITE_PARAMETERS, payload, out parsedStatus);
         }
 
         public ExecutionResult ReadBuffer(ushort bufferId, ushort startAddress, ushort length, out byte[] bufferData)
@@ -677,7 +675,7 @@ namespace BusinessLogicLayer
             try 
             {
                 // Receive the response packet with the expected buffer size
-                byte[] responsePacket = connection.ReceiveLargePacket((int)length);
+                byte[] responsePacket = connection.ReceiveLargePacket(length);
                 
                 // Basic validation of response
                 if (responsePacket.Length >= 5 + length && 
@@ -685,7 +683,7 @@ namespace BusinessLogicLayer
                 {
                     // Extract the buffer data from the response
                     bufferData = new byte[length];
-                    Array.Copy(responsePacket, 5, bufferData, 0, (int)length);
+                    Array.Copy(responsePacket, 5, bufferData, 0, length);
                     return ExecutionResult.Success;
                 }
             }
@@ -811,7 +809,7 @@ namespace BusinessLogicLayer
 
         public bool SwitchToSSI()
         {
-            return SetProtocol(0);
+            return SetProtocol((int)ProtocolType.SSI);
         }
 
         public bool SaveParamsToFlash()
