@@ -271,7 +271,6 @@ public class IMUForm : Form
         /// </summary>
         private void FixGuiByScale()
         {
-            var scale = Globals.ApplicationScale;
             // Exact comparison: a scale such as 1.49 or 1.75 skips this whole block.
             if (Globals.ApplicationScale == 1.5)
             {
@@ -2162,10 +2161,6 @@ public class IMUForm : Form
             folderBrowse.SelectedPath = this.GetRecordingFolder();
             if (folderBrowse.ShowDialog() == DialogResult.OK)
             {
-                //
-                // Get current time in my format YYYYMMDD_HHmmss
-                // 
-                string str = $"IMU_{DateTime.Now:yyyyMMdd_HHmmss}.xls";
                 this.textBoxRecordedFolder.Text = folderBrowse.SelectedPath;
                 return true;
             }
