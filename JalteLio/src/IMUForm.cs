@@ -2023,7 +2023,6 @@ public class IMUForm : Form
                 {
                     Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
                 }
-                int samplingFrequency = 416;
                 double f0 = 100.0;
                 double recordingSeconds = 60.0;
                 // 416 * 60 = 24,960 samples. All other fields stay at their cleared defaults, so
