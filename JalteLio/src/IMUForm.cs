@@ -1848,7 +1848,7 @@ public class IMUForm : Form
             double[] realSignal = new double[complexSignalLength];
             for (int idx = 0; idx < complexSignalLength; ++idx)
             {
-                double t = (double)idx / (double)Fs_in;
+                double t = (double)idx / Fs_in;
                 // Unit-amplitude sine with t in seconds; at t = 0.0025 the phase is π / 2 and the
                 // value is 1.
                 realSignal[idx] = Math.Sin(2.0 * Math.PI * f0 * t);
@@ -2027,10 +2027,10 @@ public class IMUForm : Form
                 double recordingSeconds = 60.0;
                 // 416 * 60 = 24,960 samples. All other fields stay at their cleared defaults, so
                 // only acceleration X is non-zero.
-                int complexSignalLength = (int)((double)samplingFrequency * recordingSeconds);
+                int complexSignalLength = (int)(samplingFrequency * recordingSeconds);
                 for (int idx = 0; idx < complexSignalLength; ++idx)
                 {
-                    double t = (double)idx / (double)samplingFrequency;
+                    double t = (double)idx / samplingFrequency;
                     this.bufferForAccumulatedImuData[idx].AxisX = Math.Sin(2.0 * Math.PI * f0 * t);
                 }
                 this.totalNumberOfAccumulatedImuPackets = complexSignalLength;
