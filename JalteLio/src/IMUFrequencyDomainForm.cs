@@ -153,21 +153,21 @@ namespace JalteLio
             // Each curve starts with no points and is filled later through the Add methods. The
             // HDash symbol marks each point, and the visible line joins the points in the order
             // they were added.
-            velocityXLineItem = velocityPane.AddCurve("X Angular Velocity", null!, Globals.FirstAxisForgroundColor, SymbolType.HDash);
+            velocityXLineItem = velocityPane.AddCurve("X Angular Velocity", null, Globals.FirstAxisForgroundColor, SymbolType.HDash);
             velocityXLineItem.Line.IsVisible = true;
-            velocityYLineItem = velocityPane.AddCurve("Y Angular Velocity", null!, Globals.SecondAxisForgroundColor, SymbolType.HDash);
+            velocityYLineItem = velocityPane.AddCurve("Y Angular Velocity", null, Globals.SecondAxisForgroundColor, SymbolType.HDash);
             velocityYLineItem.Line.IsVisible = true;
-            velocityZLineItem = velocityPane.AddCurve("Z Angular Velocity", null!, Globals.ThirdAxisForgroundColor, SymbolType.HDash);
+            velocityZLineItem = velocityPane.AddCurve("Z Angular Velocity", null, Globals.ThirdAxisForgroundColor, SymbolType.HDash);
             velocityZLineItem.Line.IsVisible = true;
             // Acceleration
             var accelerationPane = zedGraphImuAcceleration.GraphPane;
             // Uses the same three per-axis colours as the velocity curves, so X, Y and Z match
             // across both charts.
-            accelerationXLineItem = accelerationPane.AddCurve("X Acceleration", null!, Globals.FirstAxisForgroundColor, SymbolType.HDash);
+            accelerationXLineItem = accelerationPane.AddCurve("X Acceleration", null, Globals.FirstAxisForgroundColor, SymbolType.HDash);
             accelerationXLineItem.Line.IsVisible = true;
-            accelerationYLineItem = accelerationPane.AddCurve("Y Acceleration", null!, Globals.SecondAxisForgroundColor, SymbolType.HDash);
+            accelerationYLineItem = accelerationPane.AddCurve("Y Acceleration", null, Globals.SecondAxisForgroundColor, SymbolType.HDash);
             accelerationYLineItem.Line.IsVisible = true;
-            accelerationZLineItem = accelerationPane.AddCurve("Z Acceleration", null!, Globals.ThirdAxisForgroundColor, SymbolType.HDash);
+            accelerationZLineItem = accelerationPane.AddCurve("Z Acceleration", null, Globals.ThirdAxisForgroundColor, SymbolType.HDash);
             accelerationZLineItem.Line.IsVisible = true;
         }
 
