@@ -221,15 +221,15 @@ namespace JalteLio
         /// </summary>
         public void ClearGraphs()
         {
-            var c = zedGraphImuAcceleration.GraphPane;
-            for (int i = 0; i < c.CurveList.Count; i++)
+            var pane = zedGraphImuAcceleration.GraphPane;
+            for (int i = 0; i < pane.CurveList.Count; i++)
             {
-                c.CurveList[i].Clear();
+                pane.CurveList[i].Clear();
             }
-            c = zedGraphImuVelocity.GraphPane;
-            for (int i = 0; i < c.CurveList.Count; i++)
+            pane = zedGraphImuVelocity.GraphPane;
+            for (int i = 0; i < pane.CurveList.Count; i++)
             {
-                c.CurveList[i].Clear();
+                pane.CurveList[i].Clear();
             }
         }
 
