@@ -2079,17 +2079,17 @@ public class IMUForm : Form
                 {
                     // A line with fewer than 9 tab-separated fields makes the indexing below
                     // throw.
-                    string[] str = recordedFileLines[packetIdx].Split('\t');
+                    string[] fields = recordedFileLines[packetIdx].Split('\t');
                     var imuData = new IMU_Data
                     {
-                        ReadTime = str[0],
-                        PacketIdx = Convert.ToInt32(str[2]),
-                        GyroX = Convert.ToDouble(str[3]),
-                        GyroY = Convert.ToDouble(str[4]),
-                        GyroZ = Convert.ToDouble(str[5]),
-                        AxisX = Convert.ToDouble(str[6]),
-                        AxisY = Convert.ToDouble(str[7]),
-                        AxisZ = Convert.ToDouble(str[8])
+                        ReadTime = fields[0],
+                        PacketIdx = Convert.ToInt32(fields[2]),
+                        GyroX = Convert.ToDouble(fields[3]),
+                        GyroY = Convert.ToDouble(fields[4]),
+                        GyroZ = Convert.ToDouble(fields[5]),
+                        AxisX = Convert.ToDouble(fields[6]),
+                        AxisY = Convert.ToDouble(fields[7]),
+                        AxisZ = Convert.ToDouble(fields[8])
                     };
                     this.bufferForAccumulatedImuData[writeIdx] = imuData;
                 }
