@@ -1394,7 +1394,7 @@ public class IMUForm : Form
         /// </summary>
         private Thread CreateSampleThread()
         {
-            Thread sampleThread = new Thread(() =>
+            return new Thread(() =>
             {
                 while (this.sampleThreadRunning)
                 {
@@ -1402,8 +1402,6 @@ public class IMUForm : Form
                     this.ReadImuData();
                 }
             });
-
-            return sampleThread;
         }
 
         /// <summary>
@@ -1475,7 +1473,7 @@ public class IMUForm : Form
         /// </summary>
         private Thread CreateImuGraphThread()
         {
-            Thread drawImuGraphThread = new Thread(() =>
+            return new Thread(() =>
             {
                 while (this.graphThreadRunning)
                 {
@@ -1495,8 +1493,6 @@ public class IMUForm : Form
             {
                 IsBackground = true
             };
-
-            return drawImuGraphThread;
         }
 
         /// <summary>
@@ -1889,9 +1885,8 @@ public class IMUForm : Form
         /// </summary>
         private string GetRecordingFolder()
         {
-            string recordingFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) +
+            return Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) +
                 "\\Dallerel Precision\\EEC for TELTANOR\\IMU_Logs";
-            return recordingFolder;
         }
 
         /// <summary>
@@ -1992,9 +1987,7 @@ public class IMUForm : Form
         /// </summary>
         private string GenerateRecordingFileName()
         {
-            DateTime thisDateTime = DateTime.Now;
-            string recordingFileName = $"IMU_{thisDateTime:yyyyMMdd_HHmmss}.xls";
-            return recordingFileName;
+            return $"IMU_{DateTime.Now:yyyyMMdd_HHmmss}.xls";
         }
 
         /// <summary>
