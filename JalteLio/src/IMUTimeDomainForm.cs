@@ -43,7 +43,7 @@ namespace JalteLio
         /*****************************FIX GUI BY SCALE*************************/
         private void FixGuiByScale()
         {
-            // The double is compared exactly, so only a scale of exactly 1.5 changes the layout.
+            // The scale is compared exactly, so only a scale of exactly 1.5 changes the layout.
             // Values such as 1.25 or 1.75 keep the designer layout of two 571 by 300 charts at y
             // 25 and y 353.
             if (Globals.ApplicationScale == 1.5)
