@@ -271,7 +271,6 @@ public class IMUForm : Form
         /// </summary>
         private void FixGuiByScale()
         {
-            var scale = Globals.ApplicationScale;
             // Exact comparison: a scale such as 1.49 or 1.75 skips this whole block.
             if (Globals.ApplicationScale == 1.5)
             {
@@ -1395,7 +1394,7 @@ public class IMUForm : Form
         /// </summary>
         private Thread CreateSampleThread()
         {
-            Thread sampleThread = new Thread(() =>
+            return new Thread(() =>
             {
                 while (this.sampleThreadRunning)
                 {
@@ -1403,8 +1402,6 @@ public class IMUForm : Form
                     this.ReadImuData();
                 }
             });
-
-            return sampleThread;
         }
 
         /// <summary>
@@ -1476,7 +1473,7 @@ public class IMUForm : Form
         /// </summary>
         private Thread CreateImuGraphThread()
         {
-            Thread drawImuGraphThread = new Thread(() =>
+            return new Thread(() =>
             {
                 while (this.graphThreadRunning)
                 {
@@ -1496,8 +1493,6 @@ public class IMUForm : Form
             {
                 IsBackground = true
             };
-
-            return drawImuGraphThread;
         }
 
         /// <summary>
@@ -1849,7 +1844,7 @@ public class IMUForm : Form
             double[] realSignal = new double[complexSignalLength];
             for (int idx = 0; idx < complexSignalLength; ++idx)
             {
-                double t = (double)idx / (double)Fs_in;
+                double t = (double)idx / Fs_in;
                 // Unit-amplitude sine with t in seconds; at t = 0.0025 the phase is π / 2 and the
                 // value is 1.
                 realSignal[idx] = Math.Sin(2.0 * Math.PI * f0 * t);
@@ -1890,9 +1885,8 @@ public class IMUForm : Form
         /// </summary>
         private string GetRecordingFolder()
         {
-            string recordingFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) +
+            return Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) +
                 "\\Dallerel Precision\\EEC for TELTANOR\\IMU_Logs";
-            return recordingFolder;
         }
 
         /// <summary>
@@ -1993,9 +1987,7 @@ public class IMUForm : Form
         /// </summary>
         private string GenerateRecordingFileName()
         {
-            DateTime thisDateTime = DateTime.Now;
-            string recordingFileName = $"IMU_{thisDateTime:yyyyMMdd_HHmmss}.xls";
-            return recordingFileName;
+            return $"IMU_{DateTime.Now:yyyyMMdd_HHmmss}.xls";
         }
 
         /// <summary>
@@ -2024,15 +2016,14 @@ public class IMUForm : Form
                 {
                     Array.Clear(this.bufferForAccumulatedImuData, 0, this.bufferForAccumulatedImuData.Length);
                 }
-                int samplingFrequency = 416;
                 double f0 = 100.0;
                 double recordingSeconds = 60.0;
                 // 416 * 60 = 24,960 samples. All other fields stay at their cleared defaults, so
                 // only acceleration X is non-zero.
-                int complexSignalLength = (int)((double)samplingFrequency * recordingSeconds);
+                int complexSignalLength = (int)(samplingFrequency * recordingSeconds);
                 for (int idx = 0; idx < complexSignalLength; ++idx)
                 {
-                    double t = (double)idx / (double)samplingFrequency;
+                    double t = (double)idx / samplingFrequency;
                     this.bufferForAccumulatedImuData[idx].AxisX = Math.Sin(2.0 * Math.PI * f0 * t);
                 }
                 this.totalNumberOfAccumulatedImuPackets = complexSignalLength;
@@ -2081,17 +2072,17 @@ public class IMUForm : Form
                 {
                     // A line with fewer than 9 tab-separated fields makes the indexing below
                     // throw.
-                    string[] str = recordedFileLines[packetIdx].Split('\t');
+                    string[] fields = recordedFileLines[packetIdx].Split('\t');
                     var imuData = new IMU_Data
                     {
-                        ReadTime = str[0],
-                        PacketIdx = Convert.ToInt32(str[2]),
-                        GyroX = Convert.ToDouble(str[3]),
-                        GyroY = Convert.ToDouble(str[4]),
-                        GyroZ = Convert.ToDouble(str[5]),
-                        AxisX = Convert.ToDouble(str[6]),
-                        AxisY = Convert.ToDouble(str[7]),
-                        AxisZ = Convert.ToDouble(str[8])
+                        ReadTime = fields[0],
+                        PacketIdx = Convert.ToInt32(fields[2]),
+                        GyroX = Convert.ToDouble(fields[3]),
+                        GyroY = Convert.ToDouble(fields[4]),
+                        GyroZ = Convert.ToDouble(fields[5]),
+                        AxisX = Convert.ToDouble(fields[6]),
+                        AxisY = Convert.ToDouble(fields[7]),
+                        AxisZ = Convert.ToDouble(fields[8])
                     };
                     this.bufferForAccumulatedImuData[writeIdx] = imuData;
                 }
@@ -2162,10 +2153,6 @@ public class IMUForm : Form
             folderBrowse.SelectedPath = this.GetRecordingFolder();
             if (folderBrowse.ShowDialog() == DialogResult.OK)
             {
-                //
-                // Get current time in my format YYYYMMDD_HHmmss
-                // 
-                string str = $"IMU_{DateTime.Now:yyyyMMdd_HHmmss}.xls";
                 this.textBoxRecordedFolder.Text = folderBrowse.SelectedPath;
                 return true;
             }
