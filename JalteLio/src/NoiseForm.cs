@@ -1036,11 +1036,11 @@ namespace JalteLio
             double meanDeg = rawValues.Average();
             // Population standard deviation of the raw values: the mean of squared deviations,
             // divided by N rather than N-1.
-            double stdDevRad = Math.Sqrt(rawValues.Average(v => Math.Pow(v - meanDeg, 2)));
+            double stdDevDeg = Math.Sqrt(rawValues.Average(v => Math.Pow(v - meanDeg, 2)));
             double peak = rawValues.Max() - rawValues.Min();
             // Standard deviation and peak-to-peak are scaled to micro-units before display; for
             // example, a spread of 0.0000123 becomes 12.3.
-            UpdateLabelsSafe( meanDeg, stdDevRad * 1000000, peak*1000000);
+            UpdateLabelsSafe( meanDeg, stdDevDeg * 1000000, peak*1000000);
 
             // 5) Rango de X “auto-ajustado”
             double dataMin = values.Min();
