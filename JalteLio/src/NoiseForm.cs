@@ -1010,10 +1010,10 @@ namespace JalteLio
             if (binWidthUser <= 0) binWidthUser = 1.0;
 
             // convertimos 10⁻⁶ unidades → unidades
-            const double SecondsToDeg = 1.0 / 1000000.0;
+            const double MicroUnitsToUnits = 1.0 / 1000000.0;
             // Example: the text "5" gives a width of 5e-6; binWidthUnit below uses this same
             // number for every unit.
-            double binWidthDeg = binWidthUser * SecondsToDeg;
+            double binWidthDeg = binWidthUser * MicroUnitsToUnits;
 
             double unitFactor = 1.0; // factor de escala por unidad
             string unitLabel = "Degree"; // etiqueta para el eje X
