@@ -216,8 +216,6 @@ namespace JalteLio
         /// </summary>
         private void FixGuiByScale()
         {
-            var scale = (double)Globals.ApplicationScale;
-
             // Exact equality test, so a scale such as 1.25 or 1.75 falls through with no changes.
             if (Globals.ApplicationScale == 1.5)
             {
