@@ -479,13 +479,13 @@ namespace JalteLio
                 this.zedGraphLine.Location = new Point(38, 12);
                 this.zedGraphLine.Margin = new Padding(4, 3, 4, 3);
                 this.zedGraphLine.Name = "zedGraphLine";
-                this.zedGraphLine.ScrollGrace = (double)0F;
-                this.zedGraphLine.ScrollMaxX = (double)0F;
-                this.zedGraphLine.ScrollMaxY = (double)0F;
-                this.zedGraphLine.ScrollMaxY2 = (double)0F;
-                this.zedGraphLine.ScrollMinX = (double)0F;
-                this.zedGraphLine.ScrollMinY = (double)0F;
-                this.zedGraphLine.ScrollMinY2 = (double)0F;
+                this.zedGraphLine.ScrollGrace = 0D;
+                this.zedGraphLine.ScrollMaxX = 0D;
+                this.zedGraphLine.ScrollMaxY = 0D;
+                this.zedGraphLine.ScrollMaxY2 = 0D;
+                this.zedGraphLine.ScrollMinX = 0D;
+                this.zedGraphLine.ScrollMinY = 0D;
+                this.zedGraphLine.ScrollMinY2 = 0D;
                 // Both charts shrink to 380 by 230 at this scale, and the axis fonts are set just
                 // below to fit the smaller panes.
                 this.zedGraphLine.Size = new Size(380, 230);
@@ -505,13 +505,13 @@ namespace JalteLio
                 this.zedGraphHistogram.Location = new Point(450, 12);
                 this.zedGraphHistogram.Margin = new Padding(4, 3, 4, 3);
                 this.zedGraphHistogram.Name = "zedGraphHistogram";
-                this.zedGraphHistogram.ScrollGrace = (double)0F;
-                this.zedGraphHistogram.ScrollMaxX = (double)0F;
-                this.zedGraphHistogram.ScrollMaxY = (double)0F;
-                this.zedGraphHistogram.ScrollMaxY2 = (double)0F;
-                this.zedGraphHistogram.ScrollMinX = (double)0F;
-                this.zedGraphHistogram.ScrollMinY = (double)0F;
-                this.zedGraphHistogram.ScrollMinY2 = (double)0F;
+                this.zedGraphHistogram.ScrollGrace = 0D;
+                this.zedGraphHistogram.ScrollMaxX = 0D;
+                this.zedGraphHistogram.ScrollMaxY = 0D;
+                this.zedGraphHistogram.ScrollMaxY2 = 0D;
+                this.zedGraphHistogram.ScrollMinX = 0D;
+                this.zedGraphHistogram.ScrollMinY = 0D;
+                this.zedGraphHistogram.ScrollMinY2 = 0D;
                 this.zedGraphHistogram.Size = new Size(380, 230);
                 this.zedGraphHistogram.TabIndex = 27;
                 this.zedGraphHistogram.UseExtendedPrintDialog = true;
