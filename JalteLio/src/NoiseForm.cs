@@ -919,8 +919,7 @@ namespace JalteLio
         /// </summary>
         private string YAxisScaleFormatDMS(ZedGraph.GraphPane pane, ZedGraph.Axis axis, double val, int index)
         {
-            var txt = Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
-            return txt;
+            return Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
         }
         
         /// <summary>
@@ -1146,8 +1145,7 @@ namespace JalteLio
         /// </summary>
         string XAxisScaleFormatDMS(ZedGraph.GraphPane pane, ZedGraph.Axis axis, double val, int index)
         {
-            var txt = Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
-            return txt;
+            return Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
         }
 
         /// <summary>
