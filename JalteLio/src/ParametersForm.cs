@@ -430,7 +430,7 @@ namespace JalteLio
             comboBoxProtocol.ForeColor = Color.Red;
             buttonApply.Enabled = true;
             // Index 2 is the third item added in Load, "AqB".
-            if (comboBoxProtocol.SelectedIndex == 2) //AqB protocol
+            if (comboBoxProtocol.SelectedIndex == (int)Shared.Enums.ProtocolType.AqB) //AqB protocol
             {
                 textBoxAqbIndex.Enabled = true;
             }
