@@ -71,9 +71,7 @@ namespace JalteLio
         {
             // The exact equality test works for 1.5 because that value is representable exactly as
             // a double; a scale such as 1.49 falls through to the designer layout.
-            var appScale = (double)Globals.ApplicationScale;
-
-            if (appScale == 1.5)
+            if (Globals.ApplicationScale == 1.5)
             {
                 panelFixed.ForeColor = Color.FromArgb(0, 0, 0);
                 panelFixed.Location = new Point(141, 74);
