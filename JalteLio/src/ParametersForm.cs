@@ -350,7 +350,7 @@ namespace JalteLio
 
                 textBoxFW.Text = teltanorNCP.GetFirmwareVersion();
                 textBoxFPGA.Text = teltanorNCP.GetFPGAVersion();
-                protocol = (Shared.Enums.ProtocolType)teltanorNCP.GetProtocol();
+                protocol = teltanorNCP.GetProtocol();
                 // The resolution is read for the current protocol and formatted like the list
                 // items, e.g. 18 becomes "18 [bit]", so the loop below can match it.
                 resolution = teltanorNCP.GetResolution(protocol).ToString() + " [bit]";
