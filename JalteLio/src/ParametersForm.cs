@@ -553,8 +553,7 @@ namespace JalteLio
         /// </summary>
         private void RestoreParameters(string restoreFile)
         {
-            EncoderParameters retvalue = new EncoderParameters();
-            retvalue = BinFileHandler.LoadParameters(restoreFile);
+            EncoderParameters retvalue = BinFileHandler.LoadParameters(restoreFile);
             textBoxCatalogNumber.Text = retvalue.CatalogNumber;
             textBoxSerialNumber.Text = retvalue.SerialNumber;
             textBoxFW.Text = retvalue.FWVersion;
