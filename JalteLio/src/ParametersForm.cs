@@ -553,11 +553,11 @@ namespace JalteLio
         /// </summary>
         private void RestoreParameters(string restoreFile)
         {
-            EncoderParameters retvalue = BinFileHandler.LoadParameters(restoreFile);
-            textBoxCatalogNumber.Text = retvalue.CatalogNumber;
-            textBoxSerialNumber.Text = retvalue.SerialNumber;
-            textBoxFW.Text = retvalue.FWVersion;
-            textBoxFPGA.Text = retvalue.FPGAVersion;
+            EncoderParameters restored = BinFileHandler.LoadParameters(restoreFile);
+            textBoxCatalogNumber.Text = restored.CatalogNumber;
+            textBoxSerialNumber.Text = restored.SerialNumber;
+            textBoxFW.Text = restored.FWVersion;
+            textBoxFPGA.Text = restored.FPGAVersion;
 
             // The list is cleared and rebuilt so the ten entries are not added again on top of
             // those from Load. The saved resolution is matched the same way, e.g. 24 selects "24
@@ -567,19 +567,19 @@ namespace JalteLio
             {
                 string tmpBitStr = (i + 17).ToString() + " [bit]";
                 comboBoxResolution.Items.Add(tmpBitStr);
-                if ((retvalue.Resolution.ToString() + " [bit]").Contains(tmpBitStr))
+                if ((restored.Resolution.ToString() + " [bit]").Contains(tmpBitStr))
                 {
                     comboBoxResolution.SelectedIndex = i;
                 }
             }
             if (comboBoxResolution.SelectedIndex < 0)
-                comboBoxResolution.Text = retvalue.Resolution.ToString() + " [bit]";
+                comboBoxResolution.Text = restored.Resolution.ToString() + " [bit]";
 
             // The protocol is matched by name rather than by index. An unknown protocol value
             // leaves the current selection as it was.
             for (int i = 0; i < comboBoxProtocol.Items.Count; i++)
             {
-                if (comboBoxProtocol.Items[i].ToString() == GetProtocolName((Shared.Enums.ProtocolType)retvalue.Protocol))
+                if (comboBoxProtocol.Items[i].ToString() == GetProtocolName((Shared.Enums.ProtocolType)restored.Protocol))
                 {
                     comboBoxProtocol.SelectedIndex = i;
                 }
