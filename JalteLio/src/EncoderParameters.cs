@@ -38,7 +38,7 @@ namespace JalteLio
         /// </summary>
         public static EncoderParameters ReadFromBinary(BinaryReader reader)
         {
-            var p = new EncoderParameters
+            return new EncoderParameters
             {
                 CatalogNumber = reader.ReadString(),
                 SerialNumber = reader.ReadString(),
@@ -48,7 +48,6 @@ namespace JalteLio
                 FPGAVersion = reader.ReadString(),
                 AqbIndex = reader.ReadSingle()
             };
-            return p;
         }
     }
 }
