@@ -216,8 +216,6 @@ namespace JalteLio
         /// </summary>
         private void FixGuiByScale()
         {
-            var scale = (double)Globals.ApplicationScale;
-
             // Exact equality test, so a scale such as 1.25 or 1.75 falls through with no changes.
             if (Globals.ApplicationScale == 1.5)
             {
@@ -481,13 +479,13 @@ namespace JalteLio
                 this.zedGraphLine.Location = new Point(38, 12);
                 this.zedGraphLine.Margin = new Padding(4, 3, 4, 3);
                 this.zedGraphLine.Name = "zedGraphLine";
-                this.zedGraphLine.ScrollGrace = (double)0F;
-                this.zedGraphLine.ScrollMaxX = (double)0F;
-                this.zedGraphLine.ScrollMaxY = (double)0F;
-                this.zedGraphLine.ScrollMaxY2 = (double)0F;
-                this.zedGraphLine.ScrollMinX = (double)0F;
-                this.zedGraphLine.ScrollMinY = (double)0F;
-                this.zedGraphLine.ScrollMinY2 = (double)0F;
+                this.zedGraphLine.ScrollGrace = 0D;
+                this.zedGraphLine.ScrollMaxX = 0D;
+                this.zedGraphLine.ScrollMaxY = 0D;
+                this.zedGraphLine.ScrollMaxY2 = 0D;
+                this.zedGraphLine.ScrollMinX = 0D;
+                this.zedGraphLine.ScrollMinY = 0D;
+                this.zedGraphLine.ScrollMinY2 = 0D;
                 // Both charts shrink to 380 by 230 at this scale, and the axis fonts are set just
                 // below to fit the smaller panes.
                 this.zedGraphLine.Size = new Size(380, 230);
@@ -507,13 +505,13 @@ namespace JalteLio
                 this.zedGraphHistogram.Location = new Point(450, 12);
                 this.zedGraphHistogram.Margin = new Padding(4, 3, 4, 3);
                 this.zedGraphHistogram.Name = "zedGraphHistogram";
-                this.zedGraphHistogram.ScrollGrace = (double)0F;
-                this.zedGraphHistogram.ScrollMaxX = (double)0F;
-                this.zedGraphHistogram.ScrollMaxY = (double)0F;
-                this.zedGraphHistogram.ScrollMaxY2 = (double)0F;
-                this.zedGraphHistogram.ScrollMinX = (double)0F;
-                this.zedGraphHistogram.ScrollMinY = (double)0F;
-                this.zedGraphHistogram.ScrollMinY2 = (double)0F;
+                this.zedGraphHistogram.ScrollGrace = 0D;
+                this.zedGraphHistogram.ScrollMaxX = 0D;
+                this.zedGraphHistogram.ScrollMaxY = 0D;
+                this.zedGraphHistogram.ScrollMaxY2 = 0D;
+                this.zedGraphHistogram.ScrollMinX = 0D;
+                this.zedGraphHistogram.ScrollMinY = 0D;
+                this.zedGraphHistogram.ScrollMinY2 = 0D;
                 this.zedGraphHistogram.Size = new Size(380, 230);
                 this.zedGraphHistogram.TabIndex = 27;
                 this.zedGraphHistogram.UseExtendedPrintDialog = true;
@@ -921,8 +919,7 @@ namespace JalteLio
         /// </summary>
         private string YAxisScaleFormatDMS(ZedGraph.GraphPane pane, ZedGraph.Axis axis, double val, int index)
         {
-            var txt = Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
-            return txt;
+            return Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
         }
         
         /// <summary>
@@ -1010,10 +1007,10 @@ namespace JalteLio
             if (binWidthUser <= 0) binWidthUser = 1.0;
 
             // convertimos 10⁻⁶ unidades → unidades
-            const double SecondsToDeg = 1.0 / 1000000.0;
+            const double MicroUnitsToUnits = 1.0 / 1000000.0;
             // Example: the text "5" gives a width of 5e-6; binWidthUnit below uses this same
             // number for every unit.
-            double binWidthDeg = binWidthUser * SecondsToDeg;
+            double binWidthDeg = binWidthUser * MicroUnitsToUnits;
 
             double unitFactor = 1.0; // factor de escala por unidad
             string unitLabel = "Degree"; // etiqueta para el eje X
@@ -1036,11 +1033,11 @@ namespace JalteLio
             double meanDeg = rawValues.Average();
             // Population standard deviation of the raw values: the mean of squared deviations,
             // divided by N rather than N-1.
-            double stdDevRad = Math.Sqrt(rawValues.Average(v => Math.Pow(v - meanDeg, 2)));
+            double stdDevDeg = Math.Sqrt(rawValues.Average(v => Math.Pow(v - meanDeg, 2)));
             double peak = rawValues.Max() - rawValues.Min();
             // Standard deviation and peak-to-peak are scaled to micro-units before display; for
             // example, a spread of 0.0000123 becomes 12.3.
-            UpdateLabelsSafe( meanDeg, stdDevRad * 1000000, peak*1000000);
+            UpdateLabelsSafe( meanDeg, stdDevDeg * 1000000, peak*1000000);
 
             // 5) Rango de X “auto-ajustado”
             double dataMin = values.Min();
@@ -1148,8 +1145,7 @@ namespace JalteLio
         /// </summary>
         string XAxisScaleFormatDMS(ZedGraph.GraphPane pane, ZedGraph.Axis axis, double val, int index)
         {
-            var txt = Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
-            return txt;
+            return Shared.Code.Utilities.ConvertDecimalDegreesToDegreeMinutesSeconds(val, out int d, out int m, out int s);
         }
 
         /// <summary>

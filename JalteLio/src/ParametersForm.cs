@@ -71,9 +71,7 @@ namespace JalteLio
         {
             // The exact equality test works for 1.5 because that value is representable exactly as
             // a double; a scale such as 1.49 falls through to the designer layout.
-            var appScale = (double)Globals.ApplicationScale;
-
-            if (appScale == 1.5)
+            if (Globals.ApplicationScale == 1.5)
             {
                 panelFixed.ForeColor = Color.FromArgb(0, 0, 0);
                 panelFixed.Location = new Point(141, 74);
@@ -352,7 +350,7 @@ namespace JalteLio
 
                 textBoxFW.Text = teltanorNCP.GetFirmwareVersion();
                 textBoxFPGA.Text = teltanorNCP.GetFPGAVersion();
-                protocol = (Shared.Enums.ProtocolType)teltanorNCP.GetProtocol();
+                protocol = teltanorNCP.GetProtocol();
                 // The resolution is read for the current protocol and formatted like the list
                 // items, e.g. 18 becomes "18 [bit]", so the loop below can match it.
                 resolution = teltanorNCP.GetResolution(protocol).ToString() + " [bit]";
@@ -430,7 +428,7 @@ namespace JalteLio
             comboBoxProtocol.ForeColor = Color.Red;
             buttonApply.Enabled = true;
             // Index 2 is the third item added in Load, "AqB".
-            if (comboBoxProtocol.SelectedIndex == 2) //AqB protocol
+            if (comboBoxProtocol.SelectedIndex == (int)Shared.Enums.ProtocolType.AqB) //AqB protocol
             {
                 textBoxAqbIndex.Enabled = true;
             }
@@ -555,12 +553,11 @@ namespace JalteLio
         /// </summary>
         private void RestoreParameters(string restoreFile)
         {
-            EncoderParameters retvalue = new EncoderParameters();
-            retvalue = BinFileHandler.LoadParameters(restoreFile);
-            textBoxCatalogNumber.Text = retvalue.CatalogNumber;
-            textBoxSerialNumber.Text = retvalue.SerialNumber;
-            textBoxFW.Text = retvalue.FWVersion;
-            textBoxFPGA.Text = retvalue.FPGAVersion;
+            EncoderParameters restored = BinFileHandler.LoadParameters(restoreFile);
+            textBoxCatalogNumber.Text = restored.CatalogNumber;
+            textBoxSerialNumber.Text = restored.SerialNumber;
+            textBoxFW.Text = restored.FWVersion;
+            textBoxFPGA.Text = restored.FPGAVersion;
 
             // The list is cleared and rebuilt so the ten entries are not added again on top of
             // those from Load. The saved resolution is matched the same way, e.g. 24 selects "24
@@ -570,19 +567,19 @@ namespace JalteLio
             {
                 string tmpBitStr = (i + 17).ToString() + " [bit]";
                 comboBoxResolution.Items.Add(tmpBitStr);
-                if ((retvalue.Resolution.ToString() + " [bit]").Contains(tmpBitStr))
+                if ((restored.Resolution.ToString() + " [bit]").Contains(tmpBitStr))
                 {
                     comboBoxResolution.SelectedIndex = i;
                 }
             }
             if (comboBoxResolution.SelectedIndex < 0)
-                comboBoxResolution.Text = retvalue.Resolution.ToString() + " [bit]";
+                comboBoxResolution.Text = restored.Resolution.ToString() + " [bit]";
 
             // The protocol is matched by name rather than by index. An unknown protocol value
             // leaves the current selection as it was.
             for (int i = 0; i < comboBoxProtocol.Items.Count; i++)
             {
-                if (comboBoxProtocol.Items[i].ToString() == GetProtocolName((Shared.Enums.ProtocolType)retvalue.Protocol))
+                if (comboBoxProtocol.Items[i].ToString() == GetProtocolName((Shared.Enums.ProtocolType)restored.Protocol))
                 {
                     comboBoxProtocol.SelectedIndex = i;
                 }
