@@ -35,7 +35,7 @@ public class NoiseTests
             Assert.InRange(stdDev, 500, 2000);
             Assert.InRange(peak, 2 * stdDev, 20 * stdDev);
 
-            form.Call("radioButtonPosition_CheckedChanged", null, EventArgs.Empty);
+            form.Call("radioButtonPosition_Click", null, EventArgs.Empty);
             Helpers.WaitFor(() => false, 500);
             int stopped = Count();
             Helpers.WaitFor(() => false, 1000);

@@ -216,7 +216,7 @@ namespace JalteLio
             this.radioButtonPosition.Text = "Position";
             this.radioButtonPosition.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.radioButtonPosition.UseVisualStyleBackColor = true;
-            this.radioButtonPosition.Click += new System.EventHandler(this.radioButtonPosition_CheckedChanged);
+            this.radioButtonPosition.Click += new System.EventHandler(this.radioButtonPosition_Click);
             // 
             // radioButtonIMU
             // 

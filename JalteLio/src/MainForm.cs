@@ -525,7 +525,7 @@ namespace JalteLio
         /// Wired to Click rather than CheckedChanged, so it also runs for the PerformClick issued
         /// after a successful connect.
         /// </summary>
-        private void radioButtonPosition_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonPosition_Click(object sender, EventArgs e)
         {
             // Stop any active background tasks before switching to other form
             this.noiseForm.StopNoiseTest();
