@@ -975,7 +975,6 @@ namespace JalteLio
         private void ExitApplication()
         {
             Point mainFormLocation = new Point(Location.X, Location.Y);
-            Size mainFormSize = new Size(Width, Height);
 
             BlurEffectForm blur = new BlurEffectForm(mainFormLocation);
             blur.Show();
