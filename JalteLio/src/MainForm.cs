@@ -98,14 +98,12 @@ namespace JalteLio
         /// </summary>
         private float GetScaleForCurrentScreen(Form form)
         {
-            float originalDpiX;
             float scaleFactor = 1;
 
             // The temporary Graphics is disposed by the using block once DpiX has been read.
             using (Graphics currentGraphics = form.CreateGraphics())
             {
-                originalDpiX = currentGraphics.DpiX;
-                scaleFactor = originalDpiX / 96f;
+                scaleFactor = currentGraphics.DpiX / 96f;
             }
 
             return scaleFactor;
