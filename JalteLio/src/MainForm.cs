@@ -894,8 +894,8 @@ namespace JalteLio
 
             // Splitting "17 [bit]" on " [" gives "17" and "bit]"; the label must therefore start
             // with an integer, or Convert.ToInt32 throws.
-            string[] s = this.labelResolutionValue.Text.Split(new[] { " [" }, StringSplitOptions.None);
-            parameters.Resolution = Convert.ToInt32(s[0]);
+            string[] resolutionParts = this.labelResolutionValue.Text.Split(new[] { " [" }, StringSplitOptions.None);
+            parameters.Resolution = Convert.ToInt32(resolutionParts[0]);
 
             // The protocol is read directly from the encoder and stored as its integer value.
             parameters.Protocol = (int)this.teltanorNCP.GetProtocol();
