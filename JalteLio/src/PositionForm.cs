@@ -113,8 +113,6 @@ namespace JalteLio
 
         private void FixGuiByScale()
         {
-            double scale = Globals.ApplicationScale;
-
             // Only a scale of exactly 1.5 changes anything; any other value keeps the layout from
             // InitializeComponent. The block shrinks fonts to 6–7 points and moves and resizes
             // each title, panel and button into a smaller arrangement whose columns start at x 20,
