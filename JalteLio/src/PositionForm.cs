@@ -486,7 +486,6 @@ namespace JalteLio
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.Degree);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.Degree);
 
-                System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
                 // The stored codes are 0 for degrees, 1 for degrees-minutes-seconds and 2 for
                 // radians.
                 SaveConfig(0);
