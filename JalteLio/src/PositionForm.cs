@@ -488,7 +488,7 @@ namespace JalteLio
 
                 // The stored codes are 0 for degrees, 1 for degrees-minutes-seconds and 2 for
                 // radians.
-                SaveConfig(0);
+                SaveConfig((int)Shared.Enums.PositionUnit.Degree);
             }
             // Pressing Start again restarts reading in the new unit. While Start is disabled this
             // click does nothing.
@@ -502,7 +502,7 @@ namespace JalteLio
             {
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.DegreesMinutesSeconds);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.DegreesMinutesSeconds);
-                SaveConfig(1);
+                SaveConfig((int)Shared.Enums.PositionUnit.DegreesMinutesSeconds);
             }
             buttonStart.PerformClick();
         }
@@ -514,7 +514,7 @@ namespace JalteLio
             {
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.Radian);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.Radian);
-                SaveConfig(2);
+                SaveConfig((int)Shared.Enums.PositionUnit.Radian);
             }
             buttonStart.PerformClick();
         }
