@@ -585,16 +585,16 @@ namespace JalteLio
 
         bool SelectRecordingFolder()
         {
-            using (FolderBrowserDialog openFileDialog = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                openFileDialog.ShowNewFolderButton = true;
-                openFileDialog.SelectedPath = GetRecordingFolder();
+                folderBrowserDialog.ShowNewFolderButton = true;
+                folderBrowserDialog.SelectedPath = GetRecordingFolder();
                 // Only OK counts. Cancel returns false and leaves the text box unchanged.
-                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     String fileName = "Position_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + "csv";
-                    String folder = openFileDialog.SelectedPath + "\\" + fileName;
-                    textBoxRecordedFolder.Text = openFileDialog.SelectedPath;
+                    String folder = folderBrowserDialog.SelectedPath + "\\" + fileName;
+                    textBoxRecordedFolder.Text = folderBrowserDialog.SelectedPath;
                     MessageBox.Show("Recording File: \n\n" + folder, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
