@@ -593,9 +593,9 @@ namespace JalteLio
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     String fileName = "Position_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + "csv";
-                    String folder = folderBrowserDialog.SelectedPath + "\\" + fileName;
+                    String filePath = folderBrowserDialog.SelectedPath + "\\" + fileName;
                     textBoxRecordedFolder.Text = folderBrowserDialog.SelectedPath;
-                    MessageBox.Show("Recording File: \n\n" + folder, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Recording File: \n\n" + filePath, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
             }
@@ -689,11 +689,11 @@ namespace JalteLio
 
             // Joined with one backslash: folder C:\Logs and file Position_x.csv give
             // C:\Logs\Position_x.csv.
-            String folder = textBoxRecordedFolder.Text + "\\" + textBoxRecordedFile.Text;
+            String filePath = textBoxRecordedFolder.Text + "\\" + textBoxRecordedFile.Text;
             // Stops any plain reading first, then restarts the live view in recording mode with
             // this path.
             positionCurrentForm?.StopReadingPosition();
-            positionCurrentForm?.StartReadingWithRecordingPosition(folder);
+            positionCurrentForm?.StartReadingWithRecordingPosition(filePath);
 
             EnableRecorededDataFile(false);
             // Units are locked for the whole recording so the unit cannot change while the log is
