@@ -748,15 +748,15 @@ namespace JalteLio
                     // Example: C:\Logs\a.csv splits into C:, Logs and a.csv. The loop joins all
                     // parts but the last with a backslash between them, giving folder C:\Logs, and
                     // the last part, a.csv, becomes the file name.
-                    String[] temp = file.Split(new[] { @"\" }, StringSplitOptions.None);
+                    String[] pathParts = file.Split(new[] { @"\" }, StringSplitOptions.None);
                     textBoxRecordedFolder.Text = "";
-                    for (int i = 0; i < temp.Length - 1; i++)
+                    for (int i = 0; i < pathParts.Length - 1; i++)
                     {
-                        textBoxRecordedFolder.Text += temp[i];
-                        if (i < temp.Length - 2)
+                        textBoxRecordedFolder.Text += pathParts[i];
+                        if (i < pathParts.Length - 2)
                             textBoxRecordedFolder.Text += @"\";
                     }
-                    textBoxRecordedFile.Text = temp[temp.Length - 1];
+                    textBoxRecordedFile.Text = pathParts[pathParts.Length - 1];
                 }
             }
         }
