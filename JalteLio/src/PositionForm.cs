@@ -43,7 +43,7 @@ namespace JalteLio
         /// Tracks whether the blinking icon is shown right now: each timer tick flips it and
         /// buttonStop_Click clears it.
         /// </summary>
-        bool recordingOn = false;
+        bool recordingIconShown = false;
 
         public PositionForm()
         {
@@ -645,15 +645,15 @@ namespace JalteLio
         {
             // Each tick flips the icon. With the 1000 ms interval from InitializeComponent, it
             // shows for one second and hides for the next.
-            if (!recordingOn)
+            if (!recordingIconShown)
             {
                 pictureBoxRecording.Show();
-                recordingOn = true;
+                recordingIconShown = true;
             }
             else
             {
                 pictureBoxRecording.Hide();
-                recordingOn = false;
+                recordingIconShown = false;
             }
         }
         private void buttonStart_Click(object sender, EventArgs e)
@@ -711,7 +711,7 @@ namespace JalteLio
             {
                 timerBlinking.Enabled = false;
                 pictureBoxRecording.Hide();
-                recordingOn = false;
+                recordingIconShown = false;
                 positionCurrentForm.StopReadingPosition();
             }
 
