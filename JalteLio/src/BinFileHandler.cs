@@ -34,7 +34,7 @@ namespace JalteLio
             {
                 using (BinaryReader reader = new BinaryReader(stream))
                 {
-                    encoderParameters = (EncoderParameters) EncoderParameters.ReadFromBinary(reader);
+                    encoderParameters = EncoderParameters.ReadFromBinary(reader);
                 }
                     
             }
