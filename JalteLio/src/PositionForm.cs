@@ -350,7 +350,7 @@ namespace JalteLio
                 // values InitializeComponent uses.
                 this.AutoScaleDimensions = new SizeF(7F, 15F);
                 this.AutoScaleMode = AutoScaleMode.Font;
-                this.BackColor = Color.FromArgb(((((Byte)(185)))), ((((Byte)(209)))), ((((Byte)(234)))));
+                this.BackColor = Color.FromArgb(185, 209, 234);
                 ClientSize = new Size(1075, 863);
             }
         }
