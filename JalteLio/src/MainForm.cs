@@ -98,14 +98,12 @@ namespace JalteLio
         /// </summary>
         private float GetScaleForCurrentScreen(Form form)
         {
-            float originalDpiX;
             float scaleFactor = 1;
 
             // The temporary Graphics is disposed by the using block once DpiX has been read.
             using (Graphics currentGraphics = form.CreateGraphics())
             {
-                originalDpiX = currentGraphics.DpiX;
-                scaleFactor = originalDpiX / 96f;
+                scaleFactor = currentGraphics.DpiX / 96f;
             }
 
             return scaleFactor;
@@ -525,7 +523,7 @@ namespace JalteLio
         /// Wired to Click rather than CheckedChanged, so it also runs for the PerformClick issued
         /// after a successful connect.
         /// </summary>
-        private void radioButtonPosition_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonPosition_Click(object sender, EventArgs e)
         {
             // Stop any active background tasks before switching to other form
             this.noiseForm.StopNoiseTest();
@@ -896,8 +894,8 @@ namespace JalteLio
 
             // Splitting "17 [bit]" on " [" gives "17" and "bit]"; the label must therefore start
             // with an integer, or Convert.ToInt32 throws.
-            string[] s = this.labelResolutionValue.Text.Split(new[] { " [" }, StringSplitOptions.None);
-            parameters.Resolution = Convert.ToInt32(s[0]);
+            string[] resolutionParts = this.labelResolutionValue.Text.Split(new[] { " [" }, StringSplitOptions.None);
+            parameters.Resolution = Convert.ToInt32(resolutionParts[0]);
 
             // The protocol is read directly from the encoder and stored as its integer value.
             parameters.Protocol = (int)this.teltanorNCP.GetProtocol();
@@ -975,7 +973,6 @@ namespace JalteLio
         private void ExitApplication()
         {
             Point mainFormLocation = new Point(Location.X, Location.Y);
-            Size mainFormSize = new Size(Width, Height);
 
             BlurEffectForm blur = new BlurEffectForm(mainFormLocation);
             blur.Show();

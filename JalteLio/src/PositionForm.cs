@@ -43,7 +43,7 @@ namespace JalteLio
         /// Tracks whether the blinking icon is shown right now: each timer tick flips it and
         /// buttonStop_Click clears it.
         /// </summary>
-        bool recordingOn = false;
+        bool recordingIconShown = false;
 
         public PositionForm()
         {
@@ -113,8 +113,6 @@ namespace JalteLio
 
         private void FixGuiByScale()
         {
-            double scale = Globals.ApplicationScale;
-
             // Only a scale of exactly 1.5 changes anything; any other value keeps the layout from
             // InitializeComponent. The block shrinks fonts to 6–7 points and moves and resizes
             // each title, panel and button into a smaller arrangement whose columns start at x 20,
@@ -352,7 +350,7 @@ namespace JalteLio
                 // values InitializeComponent uses.
                 this.AutoScaleDimensions = new SizeF(7F, 15F);
                 this.AutoScaleMode = AutoScaleMode.Font;
-                this.BackColor = Color.FromArgb(((((Byte)(185)))), ((((Byte)(209)))), ((((Byte)(234)))));
+                this.BackColor = Color.FromArgb(185, 209, 234);
                 ClientSize = new Size(1075, 863);
             }
         }
@@ -488,10 +486,9 @@ namespace JalteLio
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.Degree);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.Degree);
 
-                System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
                 // The stored codes are 0 for degrees, 1 for degrees-minutes-seconds and 2 for
                 // radians.
-                SaveConfig(0);
+                SaveConfig((int)Shared.Enums.PositionUnit.Degree);
             }
             // Pressing Start again restarts reading in the new unit. While Start is disabled this
             // click does nothing.
@@ -505,7 +502,7 @@ namespace JalteLio
             {
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.DegreesMinutesSeconds);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.DegreesMinutesSeconds);
-                SaveConfig(1);
+                SaveConfig((int)Shared.Enums.PositionUnit.DegreesMinutesSeconds);
             }
             buttonStart.PerformClick();
         }
@@ -517,7 +514,7 @@ namespace JalteLio
             {
                 positionCurrentForm?.SetUnit(Shared.Enums.PositionUnit.Radian);
                 positionRecodedForm?.SetUnit(Shared.Enums.PositionUnit.Radian);
-                SaveConfig(2);
+                SaveConfig((int)Shared.Enums.PositionUnit.Radian);
             }
             buttonStart.PerformClick();
         }
@@ -588,17 +585,17 @@ namespace JalteLio
 
         bool SelectRecordingFolder()
         {
-            using (FolderBrowserDialog openFileDialog = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                openFileDialog.ShowNewFolderButton = true;
-                openFileDialog.SelectedPath = GetRecordingFolder();
+                folderBrowserDialog.ShowNewFolderButton = true;
+                folderBrowserDialog.SelectedPath = GetRecordingFolder();
                 // Only OK counts. Cancel returns false and leaves the text box unchanged.
-                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     String fileName = "Position_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + "csv";
-                    String folder = openFileDialog.SelectedPath + "\\" + fileName;
-                    textBoxRecordedFolder.Text = openFileDialog.SelectedPath;
-                    MessageBox.Show("Recording File: \n\n" + folder, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    String filePath = folderBrowserDialog.SelectedPath + "\\" + fileName;
+                    textBoxRecordedFolder.Text = folderBrowserDialog.SelectedPath;
+                    MessageBox.Show("Recording File: \n\n" + filePath, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
             }
@@ -648,15 +645,15 @@ namespace JalteLio
         {
             // Each tick flips the icon. With the 1000 ms interval from InitializeComponent, it
             // shows for one second and hides for the next.
-            if (!recordingOn)
+            if (!recordingIconShown)
             {
                 pictureBoxRecording.Show();
-                recordingOn = true;
+                recordingIconShown = true;
             }
             else
             {
                 pictureBoxRecording.Hide();
-                recordingOn = false;
+                recordingIconShown = false;
             }
         }
         private void buttonStart_Click(object sender, EventArgs e)
@@ -692,11 +689,11 @@ namespace JalteLio
 
             // Joined with one backslash: folder C:\Logs and file Position_x.csv give
             // C:\Logs\Position_x.csv.
-            String folder = textBoxRecordedFolder.Text + "\\" + textBoxRecordedFile.Text;
+            String filePath = textBoxRecordedFolder.Text + "\\" + textBoxRecordedFile.Text;
             // Stops any plain reading first, then restarts the live view in recording mode with
             // this path.
             positionCurrentForm?.StopReadingPosition();
-            positionCurrentForm?.StartReadingWithRecordingPosition(folder);
+            positionCurrentForm?.StartReadingWithRecordingPosition(filePath);
 
             EnableRecorededDataFile(false);
             // Units are locked for the whole recording so the unit cannot change while the log is
@@ -714,7 +711,7 @@ namespace JalteLio
             {
                 timerBlinking.Enabled = false;
                 pictureBoxRecording.Hide();
-                recordingOn = false;
+                recordingIconShown = false;
                 positionCurrentForm.StopReadingPosition();
             }
 
@@ -751,15 +748,15 @@ namespace JalteLio
                     // Example: C:\Logs\a.csv splits into C:, Logs and a.csv. The loop joins all
                     // parts but the last with a backslash between them, giving folder C:\Logs, and
                     // the last part, a.csv, becomes the file name.
-                    String[] temp = file.Split(new[] { @"\" }, StringSplitOptions.None);
+                    String[] pathParts = file.Split(new[] { @"\" }, StringSplitOptions.None);
                     textBoxRecordedFolder.Text = "";
-                    for (int i = 0; i < temp.Length - 1; i++)
+                    for (int i = 0; i < pathParts.Length - 1; i++)
                     {
-                        textBoxRecordedFolder.Text += temp[i];
-                        if (i < temp.Length - 2)
+                        textBoxRecordedFolder.Text += pathParts[i];
+                        if (i < pathParts.Length - 2)
                             textBoxRecordedFolder.Text += @"\";
                     }
-                    textBoxRecordedFile.Text = temp[temp.Length - 1];
+                    textBoxRecordedFile.Text = pathParts[pathParts.Length - 1];
                 }
             }
         }
