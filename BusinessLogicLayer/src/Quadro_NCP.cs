@@ -373,7 +373,7 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            byte[] command = AppendChecksum([0xB0, 0x0B, parameterId]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x0B, parameterId]);
 
             // Send command
             connection.SendPacket(command);
@@ -382,7 +382,7 @@ namespace BusinessLogicLayer
             byte[] response = connection.ReceivePacket(1000);
 
             // Validate response length and checksum
-            if (response.Length != 7 || response[0] != 0xB0 || response[1] != 0x0B || !VerifyChecksum(response))
+            if (response.Length != 7 || response[0] != DeviceAddress || response[1] != 0x0B || !VerifyChecksum(response))
             {
                 return null;
             }
@@ -412,7 +412,7 @@ namespace BusinessLogicLayer
             byte lenHigh = (byte)(length >> 8);
             byte lenLow = (byte)(length & 0xFF);
 
-            byte[] beforeChecksum = { 0xB0, command, startHigh, startLow, lenHigh, lenLow };
+            byte[] beforeChecksum = { DeviceAddress, command, startHigh, startLow, lenHigh, lenLow };
             byte checksum = CalcXorChecksum(beforeChecksum);
             byte[] bytesToSend = beforeChecksum.Append(checksum).ToArray();
 
@@ -427,7 +427,7 @@ namespace BusinessLogicLayer
             byte[] response = connection.ReceivePacket(1000);
 
             if (response.Length != expectedLen ||
-                response[0] != 0xB0 ||
+                response[0] != DeviceAddress ||
                 response[1] != 0x0D ||
                 !VerifyChecksum(response))
             {
@@ -460,7 +460,7 @@ namespace BusinessLogicLayer
             int status = 1;
 
             // Construct the command with status (0x01)
-            byte[] command = AppendChecksum([0xB0, 0x0A, parameterId, highByte,mHighByte,mLowByte,lowByte, (byte)status]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x0A, parameterId, highByte,mHighByte,mLowByte,lowByte, (byte)status]);
 
             // Send command
             connection.SendPacket(command);
@@ -470,7 +470,7 @@ namespace BusinessLogicLayer
 
             // Validate response length, addresses, and checksum
             bool isValid = response.Length == 3 &&
-                           response[0] == 0xB0 &&
+                           response[0] == DeviceAddress &&
                            response[1] == 0x0A &&
                            VerifyChecksum(response);
 
@@ -496,7 +496,7 @@ namespace BusinessLogicLayer
             byte startHigh = (byte)(startOffset >> 8);
             byte startLow = (byte)(startOffset & 0xFF);
 
-            List<byte> commandBuffer = [0xB0, 0x0C, countHigh, countLow, startHigh, startLow];
+            List<byte> commandBuffer = [DeviceAddress, 0x0C, countHigh, countLow, startHigh, startLow];
 
             // Write each 32-bit value to command buffer
             foreach (int value in values)
@@ -517,7 +517,7 @@ namespace BusinessLogicLayer
 
             // Validate response length, addresses, and checksum
             bool isValid = response.Length == 3 &&
-                           response[0] == 0xB0 &&
+                           response[0] == DeviceAddress &&
                            response[1] == 0x0C &&
                            VerifyChecksum(response);
 
@@ -539,11 +539,11 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
 
             }
-            byte[] command = AppendChecksum([0xB0, 0x01]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x01]);
             connection.SendPacket(command);
 
             byte[] response = connection.ReceivePacket(1000);
-            if ((response.Length != 7 || response[0] != 0xB0 || response[1] != 0x01 || !VerifyChecksum(response)))
+            if ((response.Length != 7 || response[0] != DeviceAddress || response[1] != 0x01 || !VerifyChecksum(response)))
             {
                 return false;
             }
@@ -561,12 +561,12 @@ namespace BusinessLogicLayer
             {
                 throw new InvalidOperationException("No connection established.");
             }
-            byte[] command = AppendChecksum([0xB0, 0x03]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x03]);
             connection.SendPacket(command);
 
             byte[] response = connection.ReceivePacket(1000);
             
-            if ((response.Length != 7 || response[0] != 0xB0 || response[1] != 0x03 || !VerifyChecksum(response)))
+            if ((response.Length != 7 || response[0] != DeviceAddress || response[1] != 0x03 || !VerifyChecksum(response)))
             {
                 return false;
             }
@@ -587,11 +587,11 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            byte[] command = AppendChecksum([0xB0, 0x22]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x22]);
             connection.SendPacket(command);
 
             byte[] response = connection.ReceivePacket(1000);
-            if ((response.Length != 5 || response[0] != 0xB0 || response[1] != 0x22 || !VerifyChecksum(response)))
+            if ((response.Length != 5 || response[0] != DeviceAddress || response[1] != 0x22 || !VerifyChecksum(response)))
             {
                 return default(double);
             }
@@ -635,11 +635,11 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            byte[] command = AppendChecksum([0xB0, 0x02]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x02]);
             connection.SendPacket(command);
 
             byte[] response = connection.ReceivePacket(1000);
-            if (response.Length == 5 && response[0] == 0xB0 && response[1] == 0x02 && VerifyChecksum(response))
+            if (response.Length == 5 && response[0] == DeviceAddress && response[1] == 0x02 && VerifyChecksum(response))
             {
                 ushort rawAngle = (ushort)((response[2] << 8) | response[3]);
                 electricalAngle = rawAngle;
@@ -718,12 +718,12 @@ namespace BusinessLogicLayer
             }
 
 
-            byte[] command = AppendChecksum([0xB0, 0x12]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x12]);
             connection.SendPacket(command);
 
             byte[] response = connection.ReceivePacket(1000);
             
-            if ((response.Length != 7 || response[0] != 0xB0 || response[1] != 0x12 || !VerifyChecksum(response)))
+            if ((response.Length != 7 || response[0] != DeviceAddress || response[1] != 0x12 || !VerifyChecksum(response)))
             {
                 return false;
             }
@@ -786,13 +786,13 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            byte[] command = AppendChecksum([0xB0, 0x09, (byte)kind]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x09, (byte)kind]);
 
             // Send the command.
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
 
-            bool results = response.Length == 3 && response[0] == 0xB0 && response[1] == 0x09 && VerifyChecksum(response);
+            bool results = response.Length == 3 && response[0] == DeviceAddress && response[1] == 0x09 && VerifyChecksum(response);
 
             if (results)
             {
@@ -809,13 +809,13 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
             // Command: [0xB0, 0x1C, XOR checksum]
-            byte[] command = AppendChecksum([0xB0, 0x1C]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x1C]);
 
             // Send the command.
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
 
-            return response.Length == 3 && response[0] == 0xB0 && response[1] == 0x1C && VerifyChecksum(response);
+            return response.Length == 3 && response[0] == DeviceAddress && response[1] == 0x1C && VerifyChecksum(response);
         }
 
         public bool SwitchToNCP()
@@ -880,7 +880,7 @@ namespace BusinessLogicLayer
 
             }
 
-            byte[] command = AppendChecksum([0xB0,
+            byte[] command = AppendChecksum([DeviceAddress,
                                              0x21,
                                              (byte)channel,
                                              (byte)action]);
@@ -888,7 +888,7 @@ namespace BusinessLogicLayer
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
 
-            return response.Length == 3 && response[0] == 0xB0 && response[1] == 0x21 && VerifyChecksum(response);
+            return response.Length == 3 && response[0] == DeviceAddress && response[1] == 0x21 && VerifyChecksum(response);
         }
 
         public ExecutionResult SaveErrorMap()
@@ -913,7 +913,7 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
 
-            List<byte> commandBuffer = [0xB0, 0x13, 0x58, 0x37, 0x25, (byte)mode];
+            List<byte> commandBuffer = [DeviceAddress, 0x13, 0x58, 0x37, 0x25, (byte)mode];
             commandBuffer.Add(CalcXorChecksum(commandBuffer.ToArray()));
 
             byte[] command = [.. commandBuffer];
@@ -927,7 +927,7 @@ namespace BusinessLogicLayer
                     byte[] response = connection.ReceivePacket(1000);
 
                     // If we received a valid ACK ([0xB0, 0x13, ...])
-                    if (response.Length >= 3 && response[0] == 0xB0 && response[1] == 0x13)
+                    if (response.Length >= 3 && response[0] == DeviceAddress && response[1] == 0x13)
                     {
                         acknowledged = true;
                         break;
@@ -958,7 +958,7 @@ namespace BusinessLogicLayer
             {
                 return false;
             }
-            byte[] extCommandBase = [0xB0, 0x11, 0x19, 0x09, 0x04, 0x03];
+            byte[] extCommandBase = [DeviceAddress, 0x11, 0x19, 0x09, 0x04, 0x03];
 
 
             extCommandBase = AppendChecksum(extCommandBase);
@@ -968,8 +968,8 @@ namespace BusinessLogicLayer
             
             ReadErrorFlags(out ErrorBits errors);
             Thread.Sleep(100);
-            connection.SendPacket([0xB0, 0x10, 0x83, 0x23]);
-            connection.SendPacket(AppendChecksum([0xB0, 0x0F]));
+            connection.SendPacket([DeviceAddress, 0x10, 0x83, 0x23]);
+            connection.SendPacket(AppendChecksum([DeviceAddress, 0x0F]));
 
             Thread.Sleep(100);
 
@@ -987,7 +987,7 @@ namespace BusinessLogicLayer
             }
 
             // Build the command: [0xB0, 0x0E, XOR checksum]
-            byte[] cmd = AppendChecksum([0xB0, 0x0E]);
+            byte[] cmd = AppendChecksum([DeviceAddress, 0x0E]);
             connection.SendPacket(cmd);
 
             // Expected response: [0xB0, 0x0E, bits23..16, bits15..8, bits7..0, XOR checksum].
@@ -995,7 +995,7 @@ namespace BusinessLogicLayer
 
             // Check length, header, and XOR checksum.
             if (response.Length == 6
-                && response[0] == 0xB0
+                && response[0] == DeviceAddress
                 && response[1] == 0x0E
                 && VerifyChecksum(response))
             {
@@ -1018,13 +1018,13 @@ namespace BusinessLogicLayer
                 throw new InvalidOperationException("No connection established.");
             }
             // Command: [0xB0, 0x0F, XOR checksum]
-            byte[] command = AppendChecksum([0xB0, 0x0F]);
+            byte[] command = AppendChecksum([DeviceAddress, 0x0F]);
 
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
 
             // Expecting a single-byte ACK payload
-            return response.Length == 3 && response[0] == 0xB0 && response[1] == 0x0F && VerifyChecksum(response);
+            return response.Length == 3 && response[0] == DeviceAddress && response[1] == 0x0F && VerifyChecksum(response);
         }
 
         private bool SetResolutionMode(EncoderResolutionMode mode)
@@ -1033,12 +1033,12 @@ namespace BusinessLogicLayer
             {
                 throw new InvalidOperationException("No connection established.");
             }
-            byte[] command = AppendChecksum([0xB0, (byte)mode]);
+            byte[] command = AppendChecksum([DeviceAddress, (byte)mode]);
 
             connection.SendPacket(command);
             byte[] response = connection.ReceivePacket(1000);
 
-            return response.Length == 3 && response[0] == 0xB0 && response[1] == (byte)mode && VerifyChecksum(response);
+            return response.Length == 3 && response[0] == DeviceAddress && response[1] == (byte)mode && VerifyChecksum(response);
         }
 
         public void Dispose()
@@ -1073,7 +1073,7 @@ namespace BusinessLogicLayer
             errorStr = "";
             byte[] response = new byte[100];
 
-            byte[] sendingPacket = AppendChecksum([0xB0, 0x15, 0x01, 0x02, 0x03, 0x04, 1, (byte)step]); //Length
+            byte[] sendingPacket = AppendChecksum([DeviceAddress, 0x15, 0x01, 0x02, 0x03, 0x04, 1, (byte)step]); //Length
 
             const int maxRetries = 4;
             bool isFound = false;
